@@ -53,28 +53,28 @@ namespace DL6
         private void btnField_Click(object sender, EventArgs e)
         {
             string appDir = Application.ExecutablePath;
-            appDir = appDir.Substring(0, appDir.LastIndexOf("\\")) + "/PDF/Data Logger Field Monitoring Form.pdf";
+            appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/Data Logger Field Monitoring Form.pdf";
             System.Diagnostics.Process.Start(appDir);
         }
 
         private void btnBrochure_Click(object sender, EventArgs e)
         {
             string appDir = Application.ExecutablePath;
-            appDir = appDir.Substring(0, appDir.LastIndexOf("\\")) + "/PDF/Data Logger.pdf";
+            appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/Data Logger.pdf";
             System.Diagnostics.Process.Start(appDir);
         }
 
         private void btnInstall_Click(object sender, EventArgs e)
         {
             string appDir = Application.ExecutablePath;
-            appDir = appDir.Substring(0, appDir.LastIndexOf("\\")) + "/PDF/LQDM-6 Installation Guilde Lines.pdf";
+            appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/LQDM-6 Installation Guilde Lines.pdf";
             System.Diagnostics.Process.Start(appDir);
         }
 
         private void btnManual_Click(object sender, EventArgs e)
         {
             string appDir = Application.ExecutablePath;
-            appDir = appDir.Substring(0, appDir.LastIndexOf("\\")) + "/PDF/LQDM-6 Data Logger Software Suite Instructions.pdf";
+            appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/LQDM-6 Data Logger Software Suite Instructions.pdf";
             System.Diagnostics.Process.Start(appDir);
         }
         

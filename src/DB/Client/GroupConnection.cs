@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using DL6.DBObj;
 using System.Data.OleDb;
-using DL6.ErrorReport;
 
 namespace DB.Client
 {

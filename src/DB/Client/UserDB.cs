@@ -36,9 +36,9 @@ namespace DB.Client
             // Creates the database from the template only when it is missing, so existing data is
             // never overwritten; a missing template makes File.Copy throw out of this constructor.
             string path = Application.ExecutablePath;
-            // Keeps everything before the last backslash, e.g. C:\App\dl6.exe gives C:\App, and
-            // directory becomes C:\App\.
-            path = path.Substring(0, path.LastIndexOf("\\"));
+            // Keeps the executable's folder, e.g. C:\App\dl6.exe gives C:\App, and directory
+            // becomes C:\App\.
+            path = System.IO.Path.GetDirectoryName(path);
             directory = path + "\\";           
 
             //if current db is not existant copy template
