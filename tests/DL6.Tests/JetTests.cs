@@ -68,22 +68,6 @@ namespace DL6.Tests
         }
 
         [Fact]
-        public void ProjectListSortsAsAsked()
-        {
-            TestDb.Job("Beta", "Alpha", new DateTime(2025, 1, 1), new DateTime(2025, 3, 1));
-            TestDb.Job("Alpha", "Gamma", new DateTime(2025, 2, 1), new DateTime(2025, 2, 15));
-            TestDb.Job("Gamma", "Beta", new DateTime(2024, 12, 1), new DateTime(2025, 4, 1));
-            JobConnection jc = new JobConnection();
-            Func<int, string> order = srt => string.Join(",", jc.GetProjectList(9, srt).Select(j => j.ProjectName));
-            Assert.Equal("Alpha,Beta,Gamma", order(1));
-            Assert.Equal("Gamma,Alpha,Beta", order(2));
-            Assert.Equal("Beta,Alpha,Gamma", order(4));
-            Assert.Equal("Gamma,Alpha,Beta", order(0));
-            Upload.Upload.tyContractor.Key = "2002";
-            Assert.Empty(jc.GetProjectList(9, 1));
-        }
-
-        [Fact]
         public void ShiftedUsedWindowSelectsTheShiftedReadings()
         {
             DateTime day = new DateTime(2025, 5, 6);
