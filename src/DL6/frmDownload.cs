@@ -259,9 +259,9 @@ namespace DL6
                     else
                     {
                         temp = DateTime.Parse(removeDt);
-                        // The removal date is checked against the chosen end day at 11:59. For
-                        // example, an end of 3/14 5:00 PM gives a limit of 3/14 11:59 AM.
-                        if (temp > dtEndUsing.Value.Date.AddHours(11).AddMinutes(59))
+                        // The removal date is checked against the chosen end day at 23:59. For
+                        // example, an end of 3/14 5:00 PM gives a limit of 3/14 11:59 PM.
+                        if (temp > dtEndUsing.Value.Date.AddHours(23).AddMinutes(59))
                             ok = false;
                     }
 

@@ -10,6 +10,7 @@ namespace DL6
         private System.Windows.Forms.Button btnNewJob;
         private System.Windows.Forms.Button btnNewForCompany;
         private System.Windows.Forms.Button btnJob;
+        private System.Windows.Forms.Button btnLoggers;
         private System.Windows.Forms.Button btnClose;
 
         protected override void Dispose(bool disposing)
@@ -32,6 +33,7 @@ namespace DL6
             this.btnNewJob = new System.Windows.Forms.Button();
             this.btnNewForCompany = new System.Windows.Forms.Button();
             this.btnJob = new System.Windows.Forms.Button();
+            this.btnLoggers = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -102,6 +104,16 @@ namespace DL6
             this.btnJob.UseVisualStyleBackColor = true;
             this.btnJob.Click += new System.EventHandler(this.btnJob_Click);
             // 
+            // btnLoggers
+            // 
+            this.btnLoggers.Location = new System.Drawing.Point(450, 172);
+            this.btnLoggers.Name = "btnLoggers";
+            this.btnLoggers.Size = new System.Drawing.Size(170, 28);
+            this.btnLoggers.TabIndex = 6;
+            this.btnLoggers.Text = "&Loggers";
+            this.btnLoggers.UseVisualStyleBackColor = true;
+            this.btnLoggers.Click += new System.EventHandler(this.btnLoggers_Click);
+            // 
             // btnClose
             // 
             this.btnClose.Location = new System.Drawing.Point(450, 358);
@@ -124,6 +136,7 @@ namespace DL6
             this.Controls.Add(this.btnNewJob);
             this.Controls.Add(this.btnNewForCompany);
             this.Controls.Add(this.btnJob);
+            this.Controls.Add(this.btnLoggers);
             this.Controls.Add(this.btnClose);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmMain";

@@ -33,6 +33,7 @@ namespace DL6
             tips.SetToolTip(btnNewJob, "Create a new job.");
             tips.SetToolTip(btnNewForCompany, "Create a new job for the selected job's company.");
             tips.SetToolTip(btnJob, "Edit the selected job.");
+            tips.SetToolTip(btnLoggers, "The selected job's loggers: download, edit, add and delete.");
             tips.SetToolTip(btnClose, "Exit the program.");
         }
 
@@ -69,6 +70,7 @@ namespace DL6
             bool sel = lstJobs.SelectedIndex >= 0;
             btnJob.Enabled = sel;
             btnNewForCompany.Enabled = sel;
+            btnLoggers.Enabled = sel;
         }
 
         private void frmMain_Activated(object sender, EventArgs e)
@@ -100,6 +102,11 @@ namespace DL6
         {
             if (lstJobs.SelectedIndex >= 0)
                 new frmJob(SelectCombo.SelectedValue(lstJobs), this).Show();
+        }
+
+        private void btnLoggers_Click(object sender, EventArgs e)
+        {
+            new frmLogger(SelectCombo.SelectedValue(lstJobs)).Show();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -51,7 +51,7 @@ namespace System.Data.OleDb
             if (!IO.File.Exists(file)) throw new OleDbException("Could not find file '" + file + "'.");
             SqliteConnection c = new SqliteConnection("Data Source=" + file + ";Version=3;Default Timeout=10");
             c.Open();
-            using (SqliteCommand pragma = new SqliteCommand("PRAGMA journal_mode=WAL; PRAGMA synchronous=NORMAL;", c))
+            using (SqliteCommand pragma = new SqliteCommand("PRAGMA busy_timeout=5000; PRAGMA synchronous=NORMAL;", c))
                 pragma.ExecuteNonQuery();
             sqlite = c;
         }

@@ -1079,7 +1079,7 @@ namespace DB.Client
 
         /// <summary>
         /// Applies one delay to every logger of the job. It returns true and marks the job modified
-        /// only when exactly one logger row is updated.
+        /// when at least one logger row is updated.
         /// </summary>
         public bool SaveDelay(int jobId, int delay)
         {
@@ -1091,7 +1091,7 @@ namespace DB.Client
                 OleDbCommand command = new OleDbCommand(cmd, conn);
                 command.Parameters.Add("@Delay", OleDbType.Integer).Value = delay;
                 command.Parameters.Add("@JobID", OleDbType.Integer).Value = jobId;
-                if (command.ExecuteNonQuery() == 1)
+                if (command.ExecuteNonQuery() > 0)
                 {
                     result = true;
                     // MarkJobModified opens its own connection, so the shared connection's state

@@ -1,5 +1,7 @@
 -- The template database that UserDB copies to dlssdb.mdb on first use. The build makes
 -- App_Data/_dlsTemp.mdb from this file with sqlite3. Dates are text "yyyy-MM-dd HH:mm:ss".
+-- Write-ahead logging lets one connection write while another reads, as Jet does.
+PRAGMA journal_mode=WAL;
 CREATE TABLE CompanyTable (
   ID INTEGER PRIMARY KEY AUTOINCREMENT,
   CompanyName TEXT,
