@@ -45,6 +45,7 @@ namespace DL6
                 tips.SetToolTip(btnDelayAll, "Give every logger of the job this delay.");
                 tips.SetToolTip(btnResetDates, "Set the job's dates, and each logger's used dates, to the readings.");
                 tips.SetToolTip(chkExclude, "Leave this logger out of the report.");
+                tips.SetToolTip(btnGroups, "The job's logger groups.");
                 tips.SetToolTip(btnClose, "Exit this window.");
             }
             catch (Exception ex)
@@ -202,6 +203,11 @@ namespace DL6
         private void btnDownload_Click(object sender, EventArgs e)
         {
             new frmDownload(jobid, this).Show();
+        }
+
+        private void btnGroups_Click(object sender, EventArgs e)
+        {
+            new frmGroup(jobid).Show();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

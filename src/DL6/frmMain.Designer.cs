@@ -11,6 +11,9 @@ namespace DL6
         private System.Windows.Forms.Button btnNewForCompany;
         private System.Windows.Forms.Button btnJob;
         private System.Windows.Forms.Button btnLoggers;
+        private System.Windows.Forms.Button btnRates;
+        private System.Windows.Forms.Button btnReports;
+        private System.Windows.Forms.Button btnTools;
         private System.Windows.Forms.Button btnClose;
 
         protected override void Dispose(bool disposing)
@@ -34,6 +37,9 @@ namespace DL6
             this.btnNewForCompany = new System.Windows.Forms.Button();
             this.btnJob = new System.Windows.Forms.Button();
             this.btnLoggers = new System.Windows.Forms.Button();
+            this.btnRates = new System.Windows.Forms.Button();
+            this.btnReports = new System.Windows.Forms.Button();
+            this.btnTools = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -114,6 +120,36 @@ namespace DL6
             this.btnLoggers.UseVisualStyleBackColor = true;
             this.btnLoggers.Click += new System.EventHandler(this.btnLoggers_Click);
             // 
+            // btnRates
+            // 
+            this.btnRates.Location = new System.Drawing.Point(450, 206);
+            this.btnRates.Name = "btnRates";
+            this.btnRates.Size = new System.Drawing.Size(170, 28);
+            this.btnRates.TabIndex = 7;
+            this.btnRates.Text = "&Rates";
+            this.btnRates.UseVisualStyleBackColor = true;
+            this.btnRates.Click += new System.EventHandler(this.btnRates_Click);
+            // 
+            // btnReports
+            // 
+            this.btnReports.Location = new System.Drawing.Point(450, 240);
+            this.btnReports.Name = "btnReports";
+            this.btnReports.Size = new System.Drawing.Size(170, 28);
+            this.btnReports.TabIndex = 8;
+            this.btnReports.Text = "Re&ports";
+            this.btnReports.UseVisualStyleBackColor = true;
+            this.btnReports.Click += new System.EventHandler(this.btnReports_Click);
+            // 
+            // btnTools
+            // 
+            this.btnTools.Location = new System.Drawing.Point(450, 274);
+            this.btnTools.Name = "btnTools";
+            this.btnTools.Size = new System.Drawing.Size(170, 28);
+            this.btnTools.TabIndex = 9;
+            this.btnTools.Text = "&Tools";
+            this.btnTools.UseVisualStyleBackColor = true;
+            this.btnTools.Click += new System.EventHandler(this.btnTools_Click);
+            // 
             // btnClose
             // 
             this.btnClose.Location = new System.Drawing.Point(450, 358);
@@ -137,6 +173,9 @@ namespace DL6
             this.Controls.Add(this.btnNewForCompany);
             this.Controls.Add(this.btnJob);
             this.Controls.Add(this.btnLoggers);
+            this.Controls.Add(this.btnRates);
+            this.Controls.Add(this.btnReports);
+            this.Controls.Add(this.btnTools);
             this.Controls.Add(this.btnClose);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmMain";

@@ -34,6 +34,9 @@ namespace DL6
             tips.SetToolTip(btnNewForCompany, "Create a new job for the selected job's company.");
             tips.SetToolTip(btnJob, "Edit the selected job.");
             tips.SetToolTip(btnLoggers, "The selected job's loggers: download, edit, add and delete.");
+            tips.SetToolTip(btnRates, "The selected job's utility rates.");
+            tips.SetToolTip(btnReports, "Check, upload and print jobs; open your online reports.");
+            tips.SetToolTip(btnTools, "Custom area types, building types and utility rates; logger utilities.");
             tips.SetToolTip(btnClose, "Exit the program.");
         }
 
@@ -71,6 +74,7 @@ namespace DL6
             btnJob.Enabled = sel;
             btnNewForCompany.Enabled = sel;
             btnLoggers.Enabled = sel;
+            btnRates.Enabled = sel;
         }
 
         private void frmMain_Activated(object sender, EventArgs e)
@@ -107,6 +111,21 @@ namespace DL6
         private void btnLoggers_Click(object sender, EventArgs e)
         {
             new frmLogger(SelectCombo.SelectedValue(lstJobs)).Show();
+        }
+
+        private void btnRates_Click(object sender, EventArgs e)
+        {
+            new frmJobRates(SelectCombo.SelectedValue(lstJobs)).Show();
+        }
+
+        private void btnReports_Click(object sender, EventArgs e)
+        {
+            new frmGeneration(this).Show();
+        }
+
+        private void btnTools_Click(object sender, EventArgs e)
+        {
+            new frmTools().Show();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -34,7 +34,8 @@ namespace DL6.Tests
 
         /// <summary>
         /// Runs act and answers each message box it shows with the next answer (the first button
-        /// when none is left); returns the messages shown.
+        /// when none is left), and accepts each common dialog; returns the messages and dialog
+        /// titles shown.
         /// </summary>
         public static List<string> Answer(Action act, params string[] answers)
         {
@@ -45,6 +46,11 @@ namespace DL6.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
+                    if (f.GetType().Name == "DialogForm" && f.Visible && done.Add(f))
+                    {
+                        messages.Add(f.Text);
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
                     if (f.GetType().Name != "MessageBoxForm" || !f.Visible || !done.Add(f)) continue;
                     messages.Add((string)f.GetType().GetField("msgbox_text", Private).GetValue(f));
                     string want = messages.Count <= answers.Length ? answers[messages.Count - 1] : null;

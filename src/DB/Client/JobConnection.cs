@@ -734,7 +734,7 @@ namespace DB.Client
                         command.Parameters.Add("@BuildingTypeID", OleDbType.Integer).Value = type;
                         command.Parameters.Add("@BuildingSizeID", OleDbType.Integer).Value = size;
                         command.Parameters.Add("@NumberOfShifts", OleDbType.Integer).Value = shifts;
-                        command.Parameters.Add("@DateModfied", OleDbType.DBDate).Value = DateTime.Now;
+                        command.Parameters.Add("@DateModfied", OleDbType.Date).Value = DateTime.Now;
                         command.Parameters.Add("@JobID", OleDbType.Integer).Value = jobID;
                         if (command.ExecuteNonQuery() == 1)
                             result = true;
@@ -768,7 +768,7 @@ namespace DB.Client
                     Open(conn);
                     string cmd = "update JobTable set DateModified=? where (JobID=?)";
                     OleDbCommand command = new OleDbCommand(cmd, conn);
-                    command.Parameters.Add("@DateModfied", OleDbType.DBDate).Value = DateTime.Now;
+                    command.Parameters.Add("@DateModfied", OleDbType.Date).Value = DateTime.Now;
                     command.Parameters.Add("@JobID", OleDbType.Integer).Value = jobID;
                     if (command.ExecuteNonQuery() == 1)
                         result = true;

@@ -1,16 +1,17 @@
 -- The template database that UserDB copies to dlssdb.mdb on first use. The build makes
 -- App_Data/_dlsTemp.mdb from this file with sqlite3. Dates are text "yyyy-MM-dd HH:mm:ss".
+-- Text compares without regard to case, as in Jet.
 -- Write-ahead logging lets one connection write while another reads, as Jet does.
 PRAGMA journal_mode=WAL;
 CREATE TABLE CompanyTable (
   ID INTEGER PRIMARY KEY AUTOINCREMENT,
-  CompanyName TEXT,
+  CompanyName TEXT COLLATE NOCASE,
   ServerUserId INTEGER
 );
 CREATE TABLE JobTable (
   JobID INTEGER PRIMARY KEY AUTOINCREMENT,
   CompanyId INTEGER,
-  ProjectName TEXT,
+  ProjectName TEXT COLLATE NOCASE,
   DateInstalled DATETIME,
   DateRemoved DATETIME,
   BuildingTypeID SMALLINT DEFAULT 0,
@@ -24,8 +25,8 @@ CREATE TABLE JobTable (
 CREATE TABLE DataLoggerTable (
   DataLoggerID INTEGER PRIMARY KEY AUTOINCREMENT,
   JobID INTEGER,
-  SerialNumber TEXT,
-  RoomLocation TEXT,
+  SerialNumber TEXT COLLATE NOCASE,
+  RoomLocation TEXT COLLATE NOCASE,
   AreaTypeID SMALLINT DEFAULT 0,
   Delay SMALLINT DEFAULT 0,
   ExistingWattage INTEGER DEFAULT 0,
@@ -55,8 +56,8 @@ CREATE INDEX MemoryDataLogger ON MemoryDataTable (DataLoggerID);
 CREATE TABLE GroupTable (
   GroupID INTEGER PRIMARY KEY AUTOINCREMENT,
   JobID INTEGER,
-  GroupName TEXT,
-  Location TEXT,
+  GroupName TEXT COLLATE NOCASE,
+  Location TEXT COLLATE NOCASE,
   AreaTypeID SMALLINT DEFAULT 0,
   Delay SMALLINT DEFAULT 0,
   ExistingWattage INTEGER DEFAULT 0,
@@ -67,34 +68,34 @@ CREATE TABLE GroupTable (
 );
 CREATE TABLE AreaTypeTable (
   AreaTypeID INTEGER PRIMARY KEY AUTOINCREMENT,
-  AreaType TEXT,
-  AreaCode TEXT,
+  AreaType TEXT COLLATE NOCASE,
+  AreaCode TEXT COLLATE NOCASE,
   Fixed BOOLEAN DEFAULT 0
 );
 CREATE TABLE BuildingTypeTable (
   BuildingTypeID INTEGER PRIMARY KEY AUTOINCREMENT,
-  BuildingType TEXT,
-  Code TEXT,
+  BuildingType TEXT COLLATE NOCASE,
+  Code TEXT COLLATE NOCASE,
   Fixed BOOLEAN DEFAULT 0
 );
 CREATE TABLE BuildingSizeTable (
   BuildingSizeID INTEGER PRIMARY KEY AUTOINCREMENT,
-  BuildingSize TEXT
+  BuildingSize TEXT COLLATE NOCASE
 );
 CREATE TABLE Utility (
   ID INTEGER PRIMARY KEY AUTOINCREMENT,
-  CompanyName TEXT,
+  CompanyName TEXT COLLATE NOCASE,
   Standard BOOLEAN DEFAULT 0
 );
 CREATE TABLE UtilitySchemeTable (
   SchemeID INTEGER PRIMARY KEY AUTOINCREMENT,
   UtilityId INTEGER,
-  ScheduleName TEXT,
+  ScheduleName TEXT COLLATE NOCASE,
   StandardRate BOOLEAN DEFAULT 0
 );
 CREATE TABLE RateTypeTable (
   RateTypeID INTEGER PRIMARY KEY AUTOINCREMENT,
-  RateType TEXT
+  RateType TEXT COLLATE NOCASE
 );
 CREATE TABLE UtilityRatesTable (
   RateID INTEGER PRIMARY KEY AUTOINCREMENT,

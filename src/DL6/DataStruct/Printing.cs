@@ -113,7 +113,7 @@ namespace DL6.DataStruct
                 e.Graphics.DrawString(text, arialTitle, brush, new PointF(xPosition, yPosition));
 
                 // This has to be the file name the program is going to subsequently upload as.
-                text = "File: AD " + j.ToString() + "_" + string.Format("{0:yymmdd}", DateTime.Today); ;
+                text = "File: AD " + j.ToString() + "_" + string.Format("{0:yyMMdd}", DateTime.Today); ;
                 xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(text, arialTitle).Width) / 2;
                 yPosition = INCHES * 0.75f;
                 e.Graphics.DrawString(text, arialTitle, brush, new PointF(xPosition, yPosition));
@@ -143,7 +143,7 @@ namespace DL6.DataStruct
                         text = "(C)" + string.Format("{0:yyyy}",DateTime.Today)+ "  Example Devices, Inc.  " + DateTime.Now.ToString()+ " (1 of " + liLastPage + ")";
                         xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(text, arialSummaryFoot).Width) / 2;
                         e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(xPosition, yPosition));
-                        text = "Audit Data Report for  JobKey "+ j.ToString() + " made" + string.Format("{0:yymmdd}", DateTime.Today) + "  ADC version: " + Upload.Upload.gtVersion ;
+                        text = "Audit Data Report for  JobKey "+ j.ToString() + " made" + string.Format("{0:yyMMdd}", DateTime.Today) + "  ADC version: " + Upload.Upload.gtVersion ;
                         xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(text, arialSummaryFoot).Width) / 2;
                         yPosition = e.PageSettings.PaperSize.Height - 75;
                         e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(xPosition, yPosition));
