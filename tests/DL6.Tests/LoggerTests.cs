@@ -37,6 +37,7 @@ namespace DL6.Tests
         {
             process.Kill();
             process.WaitForExit();
+            Directory.Delete(Folder, true);
         }
     }
 

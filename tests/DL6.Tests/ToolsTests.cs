@@ -24,6 +24,21 @@ namespace DL6.Tests
             UI.CloseAll();
         }
 
+        [Fact]
+        public void ToolsOpenFromTheJobListAndOpenTheirFourWindows()
+        {
+            frmMain main = new frmMain();
+            main.Show();
+            UI.Click(main, "btnTools");
+            frmTools tools = UI.Open<frmTools>();
+            foreach (string button in new[] { "btnArea", "btnBuilding", "btnURates", "btnTime" })
+                UI.Click(tools, button);
+            Assert.NotNull(UI.Open<frmArea>());
+            Assert.NotNull(UI.Open<frmBuilding>());
+            Assert.NotNull(UI.Open<frmURates>());
+            Assert.NotNull(UI.Open<frmUtilities>());
+        }
+
         private static string[] Items(object form, string list)
         {
             return UI.Get<ListBox>(form, list).Items.Cast<ListItem>().Select(i => i.Text).ToArray();
