@@ -14,6 +14,8 @@ namespace DL6
         private System.Windows.Forms.Button btnRates;
         private System.Windows.Forms.Button btnReports;
         private System.Windows.Forms.Button btnTools;
+        private System.Windows.Forms.Button btnImport;
+        private System.Windows.Forms.Button btnContact;
         private System.Windows.Forms.Button btnClose;
 
         protected override void Dispose(bool disposing)
@@ -40,6 +42,8 @@ namespace DL6
             this.btnRates = new System.Windows.Forms.Button();
             this.btnReports = new System.Windows.Forms.Button();
             this.btnTools = new System.Windows.Forms.Button();
+            this.btnImport = new System.Windows.Forms.Button();
+            this.btnContact = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -75,7 +79,7 @@ namespace DL6
             // 
             this.lstJobs.Location = new System.Drawing.Point(12, 70);
             this.lstJobs.Name = "lstJobs";
-            this.lstJobs.Size = new System.Drawing.Size(420, 316);
+            this.lstJobs.Size = new System.Drawing.Size(420, 348);
             this.lstJobs.TabIndex = 2;
             this.lstJobs.SelectedIndexChanged += new System.EventHandler(this.lstJobs_SelectedIndexChanged);
             this.lstJobs.DoubleClick += new System.EventHandler(this.btnJob_Click);
@@ -150,9 +154,29 @@ namespace DL6
             this.btnTools.UseVisualStyleBackColor = true;
             this.btnTools.Click += new System.EventHandler(this.btnTools_Click);
             // 
+            // btnImport
+            // 
+            this.btnImport.Location = new System.Drawing.Point(450, 308);
+            this.btnImport.Name = "btnImport";
+            this.btnImport.Size = new System.Drawing.Size(170, 28);
+            this.btnImport.TabIndex = 10;
+            this.btnImport.Text = "&Import";
+            this.btnImport.UseVisualStyleBackColor = true;
+            this.btnImport.Click += new System.EventHandler(this.btnImport_Click);
+            // 
+            // btnContact
+            // 
+            this.btnContact.Location = new System.Drawing.Point(450, 342);
+            this.btnContact.Name = "btnContact";
+            this.btnContact.Size = new System.Drawing.Size(170, 28);
+            this.btnContact.TabIndex = 11;
+            this.btnContact.Text = "C&ontact";
+            this.btnContact.UseVisualStyleBackColor = true;
+            this.btnContact.Click += new System.EventHandler(this.btnContact_Click);
+            // 
             // btnClose
             // 
-            this.btnClose.Location = new System.Drawing.Point(450, 358);
+            this.btnClose.Location = new System.Drawing.Point(450, 390);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(170, 28);
             this.btnClose.TabIndex = 20;
@@ -164,7 +188,7 @@ namespace DL6
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(636, 400);
+            this.ClientSize = new System.Drawing.Size(636, 432);
             this.Controls.Add(this.lblWelcome);
             this.Controls.Add(this.lblSort);
             this.Controls.Add(this.ddlSort);
@@ -176,6 +200,8 @@ namespace DL6
             this.Controls.Add(this.btnRates);
             this.Controls.Add(this.btnReports);
             this.Controls.Add(this.btnTools);
+            this.Controls.Add(this.btnImport);
+            this.Controls.Add(this.btnContact);
             this.Controls.Add(this.btnClose);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmMain";

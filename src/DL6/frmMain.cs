@@ -37,6 +37,8 @@ namespace DL6
             tips.SetToolTip(btnRates, "The selected job's utility rates.");
             tips.SetToolTip(btnReports, "Check, upload and print jobs; open your online reports.");
             tips.SetToolTip(btnTools, "Custom area types, building types and utility rates; logger utilities.");
+            tips.SetToolTip(btnImport, "Import the jobs of an older database.");
+            tips.SetToolTip(btnContact, "Contact details, documents and password reset.");
             tips.SetToolTip(btnClose, "Exit the program.");
         }
 
@@ -126,6 +128,16 @@ namespace DL6
         private void btnTools_Click(object sender, EventArgs e)
         {
             new frmTools().Show();
+        }
+
+        private void btnImport_Click(object sender, EventArgs e)
+        {
+            new frmImport(this).Show();
+        }
+
+        private void btnContact_Click(object sender, EventArgs e)
+        {
+            new frmContact().Show();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

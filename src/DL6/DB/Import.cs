@@ -154,7 +154,7 @@ namespace DL6.DB
                     // left behind.
                     if (stop)
                     {
-                        StopImport(jid);
+                        StopImport(jobid);
                         return false;
                     }
                     // LOGGERS
@@ -266,7 +266,7 @@ namespace DL6.DB
                         // readings already inserted for it.
                         if (stop)
                         {
-                            StopImport(jid);
+                            StopImport(jobid);
                             return false;
                         }
                     }
