@@ -17,7 +17,6 @@ namespace DL6
     {
         private frmMain main;
         private JobConnection jobDB = new JobConnection();
-        private List<JobError> problems = new List<JobError>();
 
         public frmGeneration(frmMain m)
         {
@@ -89,7 +88,7 @@ namespace DL6
 
         private void btnCheck_Click(object sender, EventArgs e)
         {
-            problems = jobDB.ValidJobForUpload(JobId);
+            List<JobError> problems = jobDB.ValidJobForUpload(JobId);
             lstProblems.Items.Clear();
             foreach (JobError p in problems)
                 lstProblems.Items.Add(p);
