@@ -15,5 +15,19 @@ namespace DL6
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new frmSplash());
         }
+
+        /// <summary>
+        /// Opens a document or link with the desktop. Mono on Linux no longer hands such a
+        /// shell Process.Start on to xdg-open, so there xdg-open is called itself.
+        /// </summary>
+        internal static void Open(System.Diagnostics.ProcessStartInfo psi)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                psi.Arguments = "\"" + psi.FileName + "\"";
+                psi.FileName = "xdg-open";
+            }
+            System.Diagnostics.Process.Start(psi);
+        }
     }
 }

@@ -46,7 +46,7 @@ namespace DL6
             System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo(fullLink);
             psi.UseShellExecute = true;
             psi.Verb = "open";
-            System.Diagnostics.Process.Start(psi);
+            Program.Open(psi);
             return;
         }
 
@@ -54,34 +54,34 @@ namespace DL6
         {
             string appDir = Application.ExecutablePath;
             appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/Data Logger Field Monitoring Form.pdf";
-            System.Diagnostics.Process.Start(appDir);
+            Program.Open(new System.Diagnostics.ProcessStartInfo(appDir));
         }
 
         private void btnBrochure_Click(object sender, EventArgs e)
         {
             string appDir = Application.ExecutablePath;
             appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/Data Logger.pdf";
-            System.Diagnostics.Process.Start(appDir);
+            Program.Open(new System.Diagnostics.ProcessStartInfo(appDir));
         }
 
         private void btnInstall_Click(object sender, EventArgs e)
         {
             string appDir = Application.ExecutablePath;
             appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/LQDM-6 Installation Guilde Lines.pdf";
-            System.Diagnostics.Process.Start(appDir);
+            Program.Open(new System.Diagnostics.ProcessStartInfo(appDir));
         }
 
         private void btnManual_Click(object sender, EventArgs e)
         {
             string appDir = Application.ExecutablePath;
             appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/LQDM-6 Data Logger Software Suite Instructions.pdf";
-            System.Diagnostics.Process.Start(appDir);
+            Program.Open(new System.Diagnostics.ProcessStartInfo(appDir));
         }
         
         private void lnkEmail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             string appDir = "mailto:support@datalogger.example?subject=SyraVik Data Logger Software Suite";
-            System.Diagnostics.Process.Start(appDir);
+            Program.Open(new System.Diagnostics.ProcessStartInfo(appDir));
         }
 
         protected override void Dispose(bool disposing)

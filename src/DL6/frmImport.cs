@@ -337,6 +337,7 @@ namespace DL6
 
                     // The path is cleared after each attempt, so the file has to be chosen again.
                     txtSource.Text = "";
+                    main.RefreshJobList();
                   }
             btnImport.Enabled = true;
             btnClose.Enabled = true;

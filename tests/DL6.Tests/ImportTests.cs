@@ -49,6 +49,7 @@ namespace DL6.Tests
 
             List<Job> jobs = new JobConnection().GetProjectList(1, 1);
             Assert.Equal(new[] { "Beta Annex", "Acme Tower" }, jobs.Select(j => j.CompanyName + " " + j.ProjectName));
+            Assert.Equal(jobs.Select(j => j.JobID), UI.Get<ListBox>(UI.Get<frmMain>(imp, "main"), "lstJobs").Items.Cast<DataStruct.ListItem>().Select(i => i.Value));
             Job tower = jobs[1], annex = jobs[0];
             Assert.Equal(new object[] { Day, D(14), 3, 2, 2 },
                 new object[] { tower.DateInstalled, tower.DateRemoved, tower.BuildingType.ID, tower.BuildingSize.ID, tower.NumShifts });
@@ -115,6 +116,31 @@ namespace DL6.Tests
             Assert.Empty(UI.Answer(() => Assert.False(early.ImportDB(new ProgressBar(), new ProgressBar(), lst))));
             Assert.Empty(lst.Items);
             Assert.Equal(0, jobs());
+        }
+
+        [Fact]
+        public void ContactButtonsAndLinksHandTheDocumentsBesideTheProgramToTheDesktop()
+        {
+            frmMain main = new frmMain();
+            main.Show();
+            UI.Click(main, "btnContact");
+            frmContact contact = UI.Open<frmContact>();
+            string[] opened = UI.Opened(() =>
+            {
+                foreach (string b in new[] { "btnField", "btnBrochure", "btnInstall", "btnManual" }) UI.Click(contact, b);
+                foreach (string l in new[] { "lnkEmail", "lnkPwd" })
+                {
+                    LinkLabel link = UI.Get<LinkLabel>(contact, l);
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                }
+            }, 6);
+
+            string pdf = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "PDF");
+            Assert.Equal(new[] { "Data Logger Field Monitoring Form.pdf", "Data Logger.pdf", "LQDM-6 Data Logger Software Suite Instructions.pdf",
+                "LQDM-6 Installation Guilde Lines.pdf" }.Select(f => pdf + "/" + f)
+                .Concat(new[] { Upload.Upload.gtRegistrationURLcfg + "PwdReset.aspx", "mailto:support@datalogger.example?subject=SyraVik Data Logger Software Suite" }), opened);
+            Assert.All(opened.Take(4), f => Assert.True(File.Exists(f)));
         }
 
         private static frmImport Open()

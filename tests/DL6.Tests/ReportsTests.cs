@@ -91,6 +91,12 @@ namespace DL6.Tests
             Assert.Contains("R1~Room R1~4~3.00~0.00~3.00", report);
             Assert.Contains("R3~Room R3~2~1.00~0.00~1.00", report);
 
+            // The reports page opens on the desktop and shows the uploaded job.
+            upload.Close();
+            string page = UI.Opened(() => UI.Click(gen, "btnReports"), 1).Single();
+            Assert.StartsWith(server.Url + "Reports.aspx?data=", page);
+            Assert.Contains("<td>R1</td><td>Room R1</td><td>4</td>", new System.Net.WebClient().DownloadString(page));
+
             Thread.Sleep(1100);
             frmJob edit = new frmJob(job, main);
             edit.Show();

@@ -71,6 +71,22 @@ namespace DL6.Tests
             return messages;
         }
 
+        /// <summary>
+        /// Runs act and returns the documents and links it hands to the desktop: xdg-open, with no
+        /// desktop handler here, hands each to $BROWSER, a script that writes it down.
+        /// </summary>
+        public static string[] Opened(Action act, int count)
+        {
+            string log = Path.Combine(Path.GetTempPath(), "dl6-desktop.txt"), browser = log + ".sh";
+            File.Delete(log);
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" >> " + log + "\n");
+            Process.Start("chmod", "+x " + browser).WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", browser);
+            act();
+            for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < count); i++) Thread.Sleep(100);
+            return File.Exists(log) ? File.ReadAllLines(log).OrderBy(s => s).ToArray() : new string[0];
+        }
+
         public static void CloseAll()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();

@@ -48,7 +48,7 @@ namespace DL6.Upload
             sInfo.UseShellExecute = true;
             sInfo.Verb = "open";
 
-            Process.Start(sInfo);
+            Program.Open(sInfo);
         }
         #endregion
 
