@@ -73,7 +73,7 @@ namespace DL6
             // 
             // dtJobDateRemoved
             // 
-            this.dtJobDateRemoved.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtJobDateRemoved.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtJobDateRemoved.Location = new System.Drawing.Point(182, 128);
             this.dtJobDateRemoved.Name = "dtJobDateRemoved";
             this.dtJobDateRemoved.Size = new System.Drawing.Size(174, 20);
@@ -122,7 +122,7 @@ namespace DL6
             // 
             // dtJobDateInstalled
             // 
-            this.dtJobDateInstalled.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtJobDateInstalled.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtJobDateInstalled.Location = new System.Drawing.Point(182, 102);
             this.dtJobDateInstalled.Name = "dtJobDateInstalled";
             this.dtJobDateInstalled.Size = new System.Drawing.Size(174, 20);

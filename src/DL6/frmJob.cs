@@ -255,7 +255,7 @@ namespace DL6
                 }
                 // Equal install and removal dates are accepted; only a removal date earlier than
                 // the install date is rejected.
-                if (dtJobDateInstalled.Value > dtJobDateRemoved.Value)
+                if (dtJobDateInstalled.Value.Date > dtJobDateRemoved.Value.Date)
                 {//Cant start a job after the end date...
                     MessageBox.Show("Dates are out of order.");
                     return;
@@ -285,6 +285,7 @@ namespace DL6
                                         dtJobDateInstalled.Value,
                                         dtJobDateRemoved.Value,
                                         int.Parse(ddlNumShifts.SelectedItem.ToString()));
+                    c = companyId;
                     // The labels take the entered values before JobEnable hides the editable
                     // controls and shows the labels in their place.
                     lblCompany.Text = ddlCompanyName.Text;

@@ -324,7 +324,7 @@ namespace DL6
 
 			strData += "~" + String.Format(AmericanDateFormat, job.DateInstalled) + "~" + 
 				String.Format(AmericanDateFormat, job.DateRemoved);
-			strData += "1~0~0~0"; // spares
+			strData += "~1~0~0~0"; // spares
 			if (chkOverwrite.Checked)
 				strData += "~1";
 			else

@@ -176,7 +176,7 @@ namespace DL6_USB
                 t.Start();
                 if (!t.Join(TimeoutMs))
                 {
-                    devices.Remove(dev); // the stuck thread keeps this one; a later read finds the logger anew
+                    devices = new dl6_device_collection(); // the stuck thread keeps this one; a later read finds the loggers anew
                     throw new TimeoutException("Logger " + sn + " did not answer " + command);
                 }
                 if (err != null)

@@ -133,10 +133,9 @@ namespace DLServer
         // the overwrite flag -> OK~job id
         static string SaveJob(string[] f)
         {
-            // frmUpload sends 16 fields: the removal date is repeated in field 11 with the first
-            // spare glued to it ("03/15/20241"). Fields 10 on are not read, but the last one.
-            if (f.Length < 12)
-                throw new NgException("a job has 16 fields, got " + f.Length);
+            // frmUpload sends 17 fields. Fields 10 on are not read, but the last one.
+            if (f.Length != 17)
+                throw new NgException("a job has 17 fields, got " + f.Length);
             Contractor(f[0]);
             Date(f[3], Day, "install date");
             Date(f[4], Day, "removal date");

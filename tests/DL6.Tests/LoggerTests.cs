@@ -74,8 +74,15 @@ namespace DL6.Tests
             Assert.Equal(new DateTime(2026, 12, 7, 9, 0, 0), records[0].DateAndTime);
             Assert.Equal("", utils.ReadLoggerTime("00069999"));
 
+            // a logger that never answers is listed with no clock, and the others after it still are
+            string silent = Path.Combine(TestLoggers.Folder, "00060100");
+            Directory.CreateDirectory(silent);
+            Process.Start("mkfifo", silent + "/cmd " + silent + "/rsp").WaitForExit();
             frmUtilities utilities = new frmUtilities();
-            Assert.Equal(2, UI.Get<ListBox>(utilities, "lstLoggers").Items.Count);
+            Assert.Equal(new[] { "00060100", "00060101", "00060102" },
+                UI.Get<ListBox>(utilities, "lstLoggers").Items.Cast<string>().Select(i => i.Substring(0, 8)));
+            Assert.StartsWith("00060100    logger     PC", (string)UI.Get<ListBox>(utilities, "lstLoggers").Items[0]);
+            Assert.Equal("Found 3 loggers", UI.Get<Label>(utilities, "lblCount").Text);
         }
 
         [Fact]

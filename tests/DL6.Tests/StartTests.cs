@@ -91,14 +91,21 @@ namespace DL6.Tests
             UI.Get<ComboBox>(job, "ddlCompanyName").Text = "Acme";
             UI.Get<TextBox>(job, "txtProject").Text = "Tower";
             UI.Get<ComboBox>(job, "ddlNumShifts").SelectedIndex = 1;
-            UI.Get<DateTimePicker>(job, "dtJobDateInstalled").Value = new DateTime(2025, 3, 1);
-            UI.Get<DateTimePicker>(job, "dtJobDateRemoved").Value = new DateTime(2025, 3, 20);
+            UI.Get<DateTimePicker>(job, "dtJobDateInstalled").Value = new DateTime(2025, 3, 1, 10, 0, 0);
+            UI.Get<DateTimePicker>(job, "dtJobDateRemoved").Value = new DateTime(2025, 3, 1, 9, 0, 0);
             Assert.Equal(new[] { "Saved." }, UI.Answer(() => UI.Click(job, "btnSaveJob")));
             Job tower = new JobConnection().GetProjectList(1, 1).Single();
             Assert.Equal("Acme", tower.CompanyName);
             Assert.Equal(2, tower.NumShifts);
-            Assert.Equal(new DateTime(2025, 3, 20), tower.DateRemoved);
+            Assert.Equal(new DateTime(2025, 3, 1), tower.DateRemoved);
             Assert.Contains(UI.Get<ListBox>(main, "lstJobs").Items.Cast<ListItem>(), i => i.Value == tower.JobID);
+
+            UI.Click(job, "btnRenameCompany");
+            frmCorrectCompany company = UI.Open<frmCorrectCompany>();
+            Assert.Equal("Acme", UI.Get<Label>(company, "lblOldName").Text);
+            UI.Get<TextBox>(company, "txtNewName").Text = "Acme Corp";
+            UI.Click(company, "btnSave");
+            Assert.Equal("Acme Corp - Tower", new JobConnection().GetJobDesc(tower.JobID));
 
             frmJob second = new frmJob(main, tower.CompanyID);
             second.Show();

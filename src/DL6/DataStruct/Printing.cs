@@ -401,8 +401,8 @@ namespace DL6.DataStruct
 #region buildingLabels
                             string header = "  Page " + pg + " of " + liLastPage ;
                             yPosition = e.PageSettings.PaperSize.Height - 75;
-                            xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(text, arialSummaryFoot).Width) / 2;
-                            e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(xPosition, yPosition));
+                            xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(header, arialSummaryFoot).Width) / 2;
+                            e.Graphics.DrawString(header, arialSummaryFoot, brush, new PointF(xPosition, yPosition));
 
 
                             // The summary rows are 0.15 inch tall, which is 15 units. The two-row
