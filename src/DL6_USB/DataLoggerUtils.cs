@@ -21,6 +21,8 @@ namespace DL6_USB
     ///   TIME, INST, REMV: yyyy-MM-dd HH:mm:ss (logger clock, install date, removal date)
     ///   BATT: volts as an invariant number
     ///   DATA: one record a line, n,yyyy-MM-dd HH:mm:ss,light,occupancy, then END
+    ///   SETT yyyy-MM-dd HH:mm:ss: sets the logger clock, OK
+    ///   ERAS: erases the records, OK
     ///   ERR text: the logger refused the command
     /// </summary>
     public class DataLoggerUtils
@@ -130,6 +132,38 @@ namespace DL6_USB
             {
                 ErrorLog.LogErr(ex);
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// Sets the logger's clock to time; false when the logger cannot be reached or refuses.
+        /// </summary>
+        public bool SetLoggerTime(string sn, DateTime time)
+        {
+            return Command(sn, "SETT " + time.ToString(DateFormat, CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>
+        /// Erases the logger's records; false when the logger cannot be reached or refuses.
+        /// </summary>
+        public bool EraseLogger(string sn)
+        {
+            return Command(sn, "ERAS");
+        }
+
+        private bool Command(string sn, string command)
+        {
+            try
+            {
+                List<string> reply = Exchange(sn, command);
+                if (reply[0] != "OK")
+                    throw new IOException("Logger " + sn + ": " + command + " gave " + reply[0]);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.LogErr(ex);
+                return false;
             }
         }
 

@@ -21,6 +21,8 @@
 //   INST   -> yyyy-MM-dd HH:mm:ss     install date
 //   REMV   -> yyyy-MM-dd HH:mm:ss     removal date
 //   DATA   -> one line per record, n,yyyy-MM-dd HH:mm:ss,light,occupancy (n counts from 1), then END
+//   SETT yyyy-MM-dd HH:mm:ss -> OK   sets the clock: the offset becomes that time less the machine's
+//   ERAS   -> OK                     empties the records (not the logger file)
 //   other  -> ERR unknown command
 using System;
 using System.Collections.Generic;
@@ -76,8 +78,18 @@ namespace DL6Logger
 
         public string Answer(string command)
         {
-            switch (command.Trim().ToUpperInvariant())
+            string[] words = command.Trim().Split(new char[] { ' ' }, 2);
+            switch (words[0].ToUpperInvariant())
             {
+                case "SETT":
+                    DateTime time;
+                    if (words.Length < 2 || !DateTime.TryParseExact(words[1].Trim(), DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out time))
+                        return "ERR bad time\n";
+                    Offset = time - DateTime.Now;
+                    return "OK\n";
+                case "ERAS":
+                    Records.Clear();
+                    return "OK\n";
                 case "TIME": return (DateTime.Now + Offset).ToString(DateFormat, CultureInfo.InvariantCulture) + "\n";
                 case "BATT": return Battery.ToString(CultureInfo.InvariantCulture) + "\n";
                 case "INST": return Install.ToString(DateFormat, CultureInfo.InvariantCulture) + "\n";

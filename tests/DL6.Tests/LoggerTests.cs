@@ -74,14 +74,24 @@ namespace DL6.Tests
             Assert.Equal(new DateTime(2026, 12, 7, 9, 0, 0), records[0].DateAndTime);
             Assert.Equal("", utils.ReadLoggerTime("00069999"));
 
+            frmUtilities utilities = new frmUtilities();
+            utilities.Show();
+            ListBox list = UI.Get<ListBox>(utilities, "lstLoggers");
+            Assert.Equal(new[] { "Select the loggers to erase." }, UI.Answer(() => UI.Click(utilities, "btnErase")));
+            list.SelectedIndex = 1;
+            UI.Click(utilities, "btnSetTime");
+            Assert.InRange((DateTime.Parse(utils.ReadLoggerTime("00060102")) - DateTime.Now).TotalSeconds, -5, 5);
+            list.SelectedIndex = 0;
+            Assert.Single(UI.Answer(() => UI.Click(utilities, "btnErase"), "Yes"));
+            Assert.Empty(utils.ReadLoggerRecords("00060101"));
+
             // a logger that never answers is listed with no clock, and the others after it still are
             string silent = Path.Combine(TestLoggers.Folder, "00060100");
             Directory.CreateDirectory(silent);
             Process.Start("mkfifo", silent + "/cmd " + silent + "/rsp").WaitForExit();
-            frmUtilities utilities = new frmUtilities();
-            Assert.Equal(new[] { "00060100", "00060101", "00060102" },
-                UI.Get<ListBox>(utilities, "lstLoggers").Items.Cast<string>().Select(i => i.Substring(0, 8)));
-            Assert.StartsWith("00060100    logger     PC", (string)UI.Get<ListBox>(utilities, "lstLoggers").Items[0]);
+            UI.Click(utilities, "btnRefresh");
+            Assert.Equal(new[] { "00060100", "00060101", "00060102" }, list.Items.Cast<string>().Select(i => i.Substring(0, 8)));
+            Assert.StartsWith("00060100    logger     PC", (string)list.Items[0]);
             Assert.Equal("Found 3 loggers", UI.Get<Label>(utilities, "lblCount").Text);
         }
 

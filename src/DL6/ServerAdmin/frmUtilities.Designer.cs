@@ -6,6 +6,8 @@ namespace DB.ServerAdmin
         private System.Windows.Forms.Label lblCount;
         private System.Windows.Forms.ListBox lstLoggers;
         private System.Windows.Forms.Button btnRefresh;
+        private System.Windows.Forms.Button btnSetTime;
+        private System.Windows.Forms.Button btnErase;
         private System.Windows.Forms.Button btnClose;
 
         protected override void Dispose(bool disposing)
@@ -24,6 +26,8 @@ namespace DB.ServerAdmin
             this.lblCount = new System.Windows.Forms.Label();
             this.lstLoggers = new System.Windows.Forms.ListBox();
             this.btnRefresh = new System.Windows.Forms.Button();
+            this.btnSetTime = new System.Windows.Forms.Button();
+            this.btnErase = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -37,6 +41,7 @@ namespace DB.ServerAdmin
             // 
             this.lstLoggers.Location = new System.Drawing.Point(12, 35);
             this.lstLoggers.Name = "lstLoggers";
+            this.lstLoggers.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
             this.lstLoggers.Size = new System.Drawing.Size(600, 160);
             this.lstLoggers.TabIndex = 1;
             // 
@@ -49,6 +54,26 @@ namespace DB.ServerAdmin
             this.btnRefresh.Text = "&Refresh";
             this.btnRefresh.UseVisualStyleBackColor = true;
             this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
+            // 
+            // btnSetTime
+            // 
+            this.btnSetTime.Location = new System.Drawing.Point(118, 205);
+            this.btnSetTime.Name = "btnSetTime";
+            this.btnSetTime.Size = new System.Drawing.Size(100, 25);
+            this.btnSetTime.TabIndex = 4;
+            this.btnSetTime.Text = "Set &Time/Date";
+            this.btnSetTime.UseVisualStyleBackColor = true;
+            this.btnSetTime.Click += new System.EventHandler(this.btnSetTime_Click);
+            // 
+            // btnErase
+            // 
+            this.btnErase.Location = new System.Drawing.Point(224, 205);
+            this.btnErase.Name = "btnErase";
+            this.btnErase.Size = new System.Drawing.Size(100, 25);
+            this.btnErase.TabIndex = 5;
+            this.btnErase.Text = "&Erase";
+            this.btnErase.UseVisualStyleBackColor = true;
+            this.btnErase.Click += new System.EventHandler(this.btnErase_Click);
             // 
             // btnClose
             // 
@@ -68,6 +93,8 @@ namespace DB.ServerAdmin
             this.Controls.Add(this.lblCount);
             this.Controls.Add(this.lstLoggers);
             this.Controls.Add(this.btnRefresh);
+            this.Controls.Add(this.btnSetTime);
+            this.Controls.Add(this.btnErase);
             this.Controls.Add(this.btnClose);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmUtilities";
