@@ -203,7 +203,8 @@ namespace DL6
             down = d;
             serial = sn;
 
-            ToolTip t = new ToolTip();
+            components = new Container();
+            ToolTip t = new ToolTip(components);
             t.SetToolTip(this.btnNo, "Leave the dates as they are currently set.");
             t.SetToolTip(this.btnYes, "Set the logger dates to match the data.");
         }

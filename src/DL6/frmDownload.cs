@@ -512,6 +512,7 @@ namespace DL6
             try
             {
                 int exWatt = 0, retWatt = 0;
+                string serial = lstSerial.Text;
                 
                 if (ValidData(out exWatt, out retWatt))
                 {
@@ -556,14 +557,14 @@ namespace DL6
                             );
 
                         // Clearing the selection raises SelectedIndexChanged, which reloads the
-                        // fields for an empty serial.
+                        // fields for an empty serial; the logger window keeps the saved one.
                         lstSerial.SelectedIndex = -1;
                         success = true;
                     }
                 }
                 
                 if(this.log!=null)
-                    this.log.RefreshData(lstSerial.Text);
+                    this.log.RefreshData(serial);
             }
             catch (Exception ex)
             {

@@ -268,7 +268,9 @@ namespace DL6
             datReadings.Rows.Clear();
             // The logger is read during construction, so the grid is already filled when the form
             // first appears.
-            LoadData();
+            Dictionary<int, string> err = LoadData();
+            if (err.Count > 0)
+                MessageBox.Show(err.Count + " records on the logger could not be read.");
 
             ToolTip ttDialog = new ToolTip();
             ttDialog.SetToolTip(this.datReadings, "The logger's data.");

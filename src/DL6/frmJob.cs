@@ -308,6 +308,7 @@ namespace DL6
             catch (Exception ex)
             {
                 ErrorLog.LogErr(ex);
+                MessageBox.Show("Could not save the job.");
             }
         }
 

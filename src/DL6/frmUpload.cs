@@ -159,7 +159,11 @@ namespace DL6
 				// Groups go before loggers: SendGroup saves each server group id locally, and each
 				// logger sent below carries its group's ServerId, so the loggers are read only
 				// after this call.
-				SendGroups(j, jobKey);
+				if (SendGroups(j, jobKey) == "ng")
+				{
+					MessageBox.Show("Error sending groups");
+					return;
+				}
 				sw.Stop();
 				// send the loggers using the commands in the commands table.
 				List<DataLogger> loggers = logDB.GetLoggersForJob(j);
@@ -218,6 +222,11 @@ namespace DL6
 						// returned for it.
 						String lOK = SendLoggerData(loggers[count].DataLoggerID, lKey);
 						sw.Stop();
+						if (lOK == "NG")
+						{
+							MessageBox.Show("Error sending logger data");
+							return;
+						}
 					}
 					count++;
 					barUpload.Value = (count * 100) / numLoggers;
@@ -228,6 +237,11 @@ namespace DL6
 				Application.DoEvents();
 				String rateRes = SendRate(jobKey);
 				sw.Stop();
+				if (rateRes == "NG")
+				{
+					MessageBox.Show("Error sending rates");
+					return;
+				}
 
 				// Comma-separated and URL-encoded because company and project names go into the
 				// query string as they are.
@@ -241,7 +255,7 @@ namespace DL6
 					+ "ProduceTheReportASP.asp?lvString=" + strCode;
 				int ctr = 0;
 				// Up to five tries. A reply that is empty or one character long, starts with
-				// lowercase "ng", or starts with "<" counts as failure. Setting ctr to 5 ends the
+				// "ng" in any case, or starts with "<" counts as failure. Setting ctr to 5 ends the
 				// loop after the increment.
 				while (ctr < 5) 
 				{
@@ -252,7 +266,7 @@ namespace DL6
 					{
 						validData = false;
 					}
-					else if ("ng".Equals(res.Substring(0, 2))) 
+					else if ("ng".Equals(res.Substring(0, 2).ToLower())) 
 					{
 						validData = false;
 					}
@@ -268,6 +282,11 @@ namespace DL6
 					ctr++;
 				} 
 				sw.Stop();
+				if (validData == false)
+				{
+					MessageBox.Show("Could not create the report.");
+					return;
+				}
 
 				// Mark the job as sent
 				jobDB.SentToServer(j, jobKey);
@@ -287,9 +306,12 @@ namespace DL6
 				lblProgress.Text = "Error in uploading";
 				ErrorLog.LogErr(t);
 			}
-			Application.DoEvents();
-			this.btnUpload.Enabled = true;
-			this.barUpload.Enabled = false;
+			finally
+			{
+				Application.DoEvents();
+				this.btnUpload.Enabled = true;
+				this.barUpload.Enabled = false;
+			}
 		}
 
 		/// <summary>
@@ -304,7 +326,7 @@ namespace DL6
 			int spaceLoc = s.IndexOf(" ");
 			if (spaceLoc < 0)
 				return Int32.Parse(s);
-			return Int32.Parse(s.Substring(0, spaceLoc - 1));
+			return Int32.Parse(s.Substring(0, spaceLoc));
 		}
 
 
@@ -426,7 +448,7 @@ namespace DL6
 				{
 					validData = false;
 				}
-				else if (result.Substring(0, 2) == "ng") 
+				else if (result.Substring(0, 2).ToLower() == "ng") 
 				{
 					validData = false;
 				}
@@ -602,7 +624,7 @@ namespace DL6
 
                         o = SubmitURL.send(url);
 						// Only an empty reply is retried, up to five times; any other reply ends
-						// the retries. result keeps the outcome of the last block only.
+						// the retries. A block that fails ends the sending with "NG".
 						if (o == "") 
 							result = "NG";
 						else 
@@ -618,6 +640,8 @@ namespace DL6
 						} 
 						sw.Stop();
 					} 
+					if (result == "NG")
+						return result;
                     count = 0;
 				}
                 count++;

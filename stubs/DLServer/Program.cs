@@ -75,9 +75,6 @@ namespace DLServer
                 byte[] body = Encoding.UTF8.GetBytes(reply);
                 ctx.Response.ContentType = type + "; charset=utf-8";
                 // No Content-Length: the body goes chunked on a connection closed after it.
-                // SubmitURL never closes its response, and Mono's HttpWebRequest keeps a
-                // response with a Content-Length holding one of the host's two connections, so
-                // the third request would time out.
                 ctx.Response.KeepAlive = false;
                 ctx.Response.OutputStream.Write(body, 0, body.Length);
                 ctx.Response.Close();

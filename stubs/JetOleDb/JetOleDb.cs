@@ -2,9 +2,10 @@
 // on this machine. It replaces the System.Data.OleDb members that DL6 calls and hands each
 // statement on to SQLite through Mono.Data.Sqlite. The "Data Source" file is an SQLite file. The
 // program's Jet SQL runs unchanged: the Jet forms it uses are rewritten here before SQLite sees
-// them (positional and bracketed parameters, TOP n, DELETE * / DELETE x.col FROM, HAVING without
-// GROUP BY, true/false) and Jet's functions Now, DateAdd, DateDiff, UCase and IIf are registered
-// as SQLite functions. Dates are kept as text "yyyy-MM-dd HH:mm:ss", so they compare and sort.
+// them (positional and bracketed parameters, TOP n, DELETE * / DELETE x.col FROM, true/false) and
+// Jet's functions Now, DateAdd, DateDiff, UCase and IIf are registered as SQLite functions. As in
+// Jet, a parameter left null (not DBNull) has no value, and a HAVING without GROUP BY is refused.
+// Dates are kept as text "yyyy-MM-dd HH:mm:ss", so they compare and sort.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -112,7 +113,8 @@ namespace System.Data.OleDb
         internal object Stored()
         {
             object v = Value;
-            if (v == null || v is DBNull) return DBNull.Value;
+            if (v == null) throw new OleDbException("Parameter " + ParameterName + " has no default value.");
+            if (v is DBNull) return DBNull.Value;
             if (v is DateTime)
             {
                 DateTime d = (DateTime)v;
@@ -347,8 +349,8 @@ namespace System.Data.OleDb
             Match top = Regex.Match(s, @"^(\s*SELECT\s+(DISTINCT\s+)?)TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
             if (top.Success)
                 s = top.Groups[1].Value + s.Substring(top.Length) + " LIMIT " + top.Groups[3].Value;
-            if (!Regex.IsMatch(s, @"\bGROUP\s+BY\b", RegexOptions.IgnoreCase))
-                s = Regex.Replace(s, @"\bHAVING\b", "WHERE", RegexOptions.IgnoreCase);
+            if (Regex.IsMatch(s, @"\bHAVING\b", RegexOptions.IgnoreCase) && !Regex.IsMatch(s, @"\bGROUP\s+BY\b", RegexOptions.IgnoreCase))
+                throw new OleDbException("You tried to execute a query that does not include the HAVING expression as part of an aggregate function.");
             s = Regex.Replace(s, @"(?<![\w\.\[])true\b", "1", RegexOptions.IgnoreCase);
             s = Regex.Replace(s, @"(?<![\w\.\[])false\b", "0", RegexOptions.IgnoreCase);
             return s;

@@ -37,6 +37,11 @@ namespace DL6.Tests
             db.CreateAreaType("Kitchen", "KI");
             AreaType kitchen = db.GetAreaTypes().Single(a => a.Name == "Kitchen");
             Assert.Equal(kitchen.ID, db.GetAreaTypeID("kitchen"));
+            Assert.Equal(0, db.GetAreaTypeID(null));
+
+            // A logger's install and removal dates may be left out.
+            int job = TestDb.Job("Acme", "Open", new DateTime(2025, 1, 1), new DateTime(2025, 2, 1));
+            Assert.True(new LoggerConnection().InsertLogger(job, "N1", "Hall", 1, 0, 100, 50, null, null, 0, 0, 0, true, new DateTime(2025, 1, 1), new DateTime(2025, 2, 1)) > 0);
             Assert.False(db.ValidateAreaCode("KI", 0));
             Assert.True(db.ValidateAreaCode("KI", kitchen.ID));
         }
@@ -103,7 +108,7 @@ namespace DL6.Tests
         }
 
         [Fact]
-        public void DateRangesHavingFiltersToOneJob()
+        public void DateRangesFilterToOneJob()
         {
             DateTime day = new DateTime(2025, 7, 1);
             int one = TestDb.Job("Acme", "One", day, day.AddDays(3));

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using DB.Client;
@@ -103,6 +104,50 @@ namespace DL6.Tests
             UI.Get<ComboBox>(edit, "ddlNumShifts").SelectedIndex = 1;
             UI.Answer(() => UI.Click(edit, "btnSaveJob"));
             Assert.Equal(new[] { job }, Listed(gen, "radChanged"));
+        }
+
+        [Fact]
+        public void UploadStopsAtTheStepTheServerRefusesAndLetsTheUserRetry()
+        {
+            int job = ReadyJob();
+            frmGeneration gen = new frmGeneration(new frmMain());
+            gen.Show();
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:18087/");
+            server.Start();
+            Upload.Upload.gtURLToASPPages = "http://127.0.0.1:18087/";
+            string refused = null;
+            new Thread(() =>
+            {
+                while (server.IsListening)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = server.GetContext(); } catch (HttpListenerException) { return; }
+                    byte[] body = System.Text.Encoding.UTF8.GetBytes(ctx.Request.RawUrl.Contains(refused) ? "NG~refused" : "OK~7~accepted here");
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                var steps = new[] { new[] { "command=12", "Could not submit job data." }, new[] { "command=13", "Error sending groups" },
+                    new[] { "command=15", "Error sending logger data" }, new[] { "command=17", "Error sending rates" },
+                    new[] { "ProduceTheReportASP", "Could not create the report." } };
+                foreach (string[] step in steps)
+                {
+                    refused = step[0];
+                    frmUpload upload = new frmUpload(job, gen);
+                    upload.Show();
+                    Assert.Equal(new[] { step[1] }, UI.Answer(() => UI.Click(upload, "btnUpload")));
+                    Assert.True(UI.Get<Button>(upload, "btnUpload").Enabled);
+                    Assert.Equal(0, new JobConnection().GetJobInfo(job).ServerJobID);
+                    upload.Close();
+                }
+            }
+            finally
+            {
+                server.Close();
+            }
         }
 
         [Fact]

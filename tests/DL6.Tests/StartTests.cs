@@ -163,7 +163,8 @@ namespace DL6.Tests
             DateTime day = new DateTime(2025, 6, 1);
             int plain = TestDb.Job("Acme", "Plain", day, day.AddDays(1));
             int logged = TestDb.Job("Acme", "Logged", day, day.AddDays(1));
-            TestDb.Logger(logged, "E1", day, day.AddDays(1), day.AddHours(2));
+            TestDb.Logger(logged, "E0", day, day.AddDays(1));
+            int read = TestDb.Logger(logged, "E1", day, day.AddDays(1), day.AddHours(2));
             frmMain main = Main();
 
             frmJob job = new frmJob(plain, main);
@@ -179,6 +180,7 @@ namespace DL6.Tests
                 UI.Answer(() => UI.Click(job, "btnDeleteJob"), "Yes"));
             Assert.Empty(new JobConnection().GetProjectList(1, 1));
             Assert.Empty(new LoggerConnection().GetLoggersForJob(logged));
+            Assert.Empty(new LoggerConnection().GetReadings(read));
             Assert.Empty(UI.Get<ListBox>(main, "lstJobs").Items);
         }
     }

@@ -686,8 +686,8 @@ namespace DB.Client
                 addCmd.Parameters.Add("@dl", OleDbType.Integer).Value = delay;
                 addCmd.Parameters.Add("@ew", OleDbType.Integer).Value = existingWattage;
                 addCmd.Parameters.Add("@rw", OleDbType.Integer).Value = retrofitWattage;
-                addCmd.Parameters.Add("@id", OleDbType.DBDate).Value = id;
-                addCmd.Parameters.Add("@rd", OleDbType.DBDate).Value = rd;
+                addCmd.Parameters.Add("@id", OleDbType.DBDate).Value = (object)id ?? DBNull.Value;
+                addCmd.Parameters.Add("@rd", OleDbType.DBDate).Value = (object)rd ?? DBNull.Value;
                 addCmd.Parameters.Add("@sd", OleDbType.Integer).Value = days;
                 addCmd.Parameters.Add("@sh", OleDbType.Integer).Value = hrs;
                 addCmd.Parameters.Add("@sm", OleDbType.Integer).Value = mins;

@@ -569,7 +569,7 @@ namespace DB.Client
                 try
                 {
                     Open(conn);
-                    string cmd = "SELECT Min(L.[StartOfUsedData]), Max(L.[EndOfUsedData]), Min(M.[DateAndTime]), Max(M.[DateAndTime]) FROM DataLoggerTable AS L INNER JOIN MemoryDataTable AS M ON L.DataLoggerID = M.DataLoggerID HAVING L.JobID=?;";
+                    string cmd = "SELECT Min(L.[StartOfUsedData]), Max(L.[EndOfUsedData]), Min(M.[DateAndTime]), Max(M.[DateAndTime]) FROM DataLoggerTable AS L INNER JOIN MemoryDataTable AS M ON L.DataLoggerID = M.DataLoggerID WHERE L.JobID=?;";
                     OleDbCommand command = new OleDbCommand(cmd,  conn);
                     command.Parameters.Add("@JobID", OleDbType.Numeric).Value = j;
                     OleDbDataReader reader = command.ExecuteReader();
@@ -937,7 +937,7 @@ namespace DB.Client
                         DateTime s2 = reader.GetDateTime(5);
                         DateTime e2 = reader.GetDateTime(6);
                         if(s1>e1) error.Add(new JobError(ErrorWin.JobWin, "     Job starts " + s1.ToShortDateString() +"; using data from " + e1.ToShortDateString()+"."));
-                        if(s2<e2) error.Add(new JobError(ErrorWin.JobWin, "     Job ends " + s2.ToShortDateString() +"; using data from " + e2.ToShortDateString()+"."));
+                        if(s2.AddDays(1)<e2) error.Add(new JobError(ErrorWin.JobWin, "     Job ends " + s2.ToShortDateString() +"; using data from " + e2.ToShortDateString()+"."));
                         lst.Add(serial);
                     }
                 }
@@ -957,7 +957,8 @@ namespace DB.Client
         }
 
         /// <summary>
-        /// Only the first joined row is inspected. A job that has a server ID cannot be deleted.
+        /// Only the first joined row is inspected, and rows with readings come first. A job that
+        /// has a server ID cannot be deleted.
         /// Rows are removed in dependency order: memory data, then loggers, then rates, then the
         /// job.
         /// </summary>
@@ -969,7 +970,7 @@ namespace DB.Client
             try
             {
                 Open(conn);
-                string cmd = "SELECT J.ServerJobID, L.DataLoggerID, M.MemoryId FROM (JobTable AS J LEFT JOIN DataLoggerTable AS L ON J.JobID = L.JobID) LEFT JOIN MemoryDataTable AS M ON L.DataLoggerID = M.DataLoggerID WHERE J.JobID=?;";
+                string cmd = "SELECT J.ServerJobID, L.DataLoggerID, M.MemoryId FROM (JobTable AS J LEFT JOIN DataLoggerTable AS L ON J.JobID = L.JobID) LEFT JOIN MemoryDataTable AS M ON L.DataLoggerID = M.DataLoggerID WHERE J.JobID=? ORDER BY M.MemoryId DESC;";
                 OleDbCommand command = new OleDbCommand(cmd, conn);
                 command.Parameters.Add("@JobID", OleDbType.Char).Value = jId;
                 OleDbDataReader reader = command.ExecuteReader();

@@ -305,7 +305,7 @@ namespace DB.Client
         /// </summary>
         /// <param name="areaType">Area Type</param>
         /// <returns>Returns type ID</returns>
-        public int GetAreaTypeID(string areaType)
+        public int GetAreaTypeID(string areaType, bool create = true)
         {
             int id = 0;
             using (OleDbConnection dbConnection = new OleDbConnection(dbConnectionString))
@@ -334,11 +334,11 @@ namespace DB.Client
                     Close(dbConnection);
                 }
             }
-            // If no ID found
-            if (id == 0)
+            // If no ID found, create it once and look it up again
+            if (id == 0 && create)
             {
                 CreateAreaType(areaType);
-                id = GetAreaTypeID(areaType);
+                id = GetAreaTypeID(areaType, false);
             }
             return id;
         } // end GetAreaTypeID

@@ -55,7 +55,7 @@ namespace DL6.DB
         }
 
         /// <summary>
-        /// The finalizer closes both connections, since the import method leaves them open.
+        /// The finalizer closes both connections, should the import method not have run to its end.
         /// </summary>
         ~Import()
         {
@@ -374,6 +374,11 @@ namespace DL6.DB
                 // are kept.
                 ErrorHandler(e);
                 ret = false;
+            }
+            finally
+            {
+                Close(oldDB);
+                Close(newDB);
             }
             return ret;
         }

@@ -589,6 +589,7 @@ namespace DL6.DBObj
         public void Copy(RateData newRateData)
         {
             rateID = newRateData.RateID;
+            rateStr = newRateData.RateString;
             rateType = newRateData.RateType;
             consumptionRate = newRateData.ConsumptionRate;
             demandRate = newRateData.DemandRate;

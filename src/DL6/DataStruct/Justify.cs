@@ -66,17 +66,19 @@ namespace DL6.DataStruct
         }
 
         /// <summary>
-        /// Returns sz unchanged if s already fits the label's width.
+        /// Returns sz unchanged if s already fits the label's width, and stops above zero when
+        /// nothing fits.
         /// </summary>
         public static float size(string s, string font, float sz, Label tb)
         {
             float size = sz;
-            Size w = TextRenderer.MeasureText(s, new Font(font, sz));
+            Size w;
+            using (Font f = new Font(font, sz)) w = TextRenderer.MeasureText(s, f);
             float txtBoxW = tb.Width;
-            while (w.Width > txtBoxW)
+            while (w.Width > txtBoxW && size > 2)
             {
                 size -= 2;
-                w = TextRenderer.MeasureText(s, new Font(font, size));
+                using (Font f = new Font(font, size)) w = TextRenderer.MeasureText(s, f);
             }
             return size;
         }

@@ -140,7 +140,7 @@ namespace DL6.DataStruct
                         // The footer sits one inch above the bottom edge. The second footer line
                         // below it is 75 units up, a quarter inch lower.
                         yPosition = e.PageSettings.PaperSize.Height - INCHES;
-                        text = "(C)" + string.Format("{0:yyyy}",DateTime.Today)+ "  Example Devices, Inc.  " + DateTime.Now.ToString()+ " (1 of " + liLastPage + ")";
+                        text = "(C)" + string.Format("{0:yyyy}",DateTime.Today)+ "  Example Devices, Inc.  " + DateTime.Now.ToString()+ " (1 of " + (liLastPage + 1) + ")";
                         xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(text, arialSummaryFoot).Width) / 2;
                         e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(xPosition, yPosition));
                         text = "Audit Data Report for  JobKey "+ j.ToString() + " made" + string.Format("{0:yyMMdd}", DateTime.Today) + "  ADC version: " + Upload.Upload.gtVersion ;
@@ -159,9 +159,9 @@ namespace DL6.DataStruct
 
                         // Print some (data-filled) labels
                         text = "Company:  " + job.CompanyName;
-                        // Centred with the width from the footer font while the text is drawn in
-                        // fontArial. The Project line reuses this x.
-                        xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(text, arialSummaryFoot).Width) / 2;
+                        // Centred with the width of fontArial, which it is drawn in. The Project
+                        // line reuses this x.
+                        xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(text, fontArial).Width) / 2;
                         e.Graphics.DrawString(text, fontArial, brush, new PointF(xPosition, yPosition));
                         yPosition += itemHeight;
 
@@ -399,7 +399,7 @@ namespace DL6.DataStruct
                         else
                         {
 #region buildingLabels
-                            string header = "  Page " + pg + " of " + liLastPage ;
+                            string header = "  Page " + (pg + 1) + " of " + (liLastPage + 1);
                             yPosition = e.PageSettings.PaperSize.Height - 75;
                             xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(header, arialSummaryFoot).Width) / 2;
                             e.Graphics.DrawString(header, arialSummaryFoot, brush, new PointF(xPosition, yPosition));

@@ -6,34 +6,33 @@ namespace DL6.DataStruct
     class Valid
     {
         /// <summary>
-        /// The pattern is not anchored, so this is true when any hex digit appears anywhere, e.g.
-        /// "zz1" passes. Lowercase letters alone do not match.
+        /// True when the whole string is hex digits, in either case.
         /// </summary>
         public static Boolean Hex(string s)
         {
-            string pattern = @"[0-9A-F]+";
+            string pattern = @"^[0-9A-Fa-f]+$";
             Regex rx = new Regex(pattern);
             Match m = Regex.Match(s, pattern);
             if (m.Success) return true;
             return false;
         }
         /// <summary>
-        /// True when the string holds at least one digit anywhere.
+        /// True when the whole string is digits.
         /// </summary>
         public static Boolean IntNum(string s)
         {
-            string pattern = @"[0-9]+";
+            string pattern = @"^[0-9]+$";
             Regex rx = new Regex(pattern);
             Match m = Regex.Match(s, pattern);
             if (m.Success) return true;
             return false;
         }
         /// <summary>
-        /// True when the string holds at least one digit or dot anywhere.
+        /// True when the whole string is digits with at most one dot.
         /// </summary>
         public static Boolean DecNum(string s)
         {
-            string pattern = @"[0-9\.]+";
+            string pattern = @"^([0-9]+\.?[0-9]*|\.[0-9]+)$";
             Regex rx = new Regex(pattern);
             Match m = Regex.Match(s, pattern);
             if (m.Success) return true;

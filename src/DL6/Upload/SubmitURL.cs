@@ -11,9 +11,9 @@ namespace DL6.Upload
 			req.Method = "GET";
 			// Proxy credentials are set only when a proxy user name is configured.
 			if (Upload.proxyUser != "") req.Proxy.Credentials = new NetworkCredential(Upload.proxyUser, Upload.proxyPassword);
-			WebResponse resp= req.GetResponse();
-			StreamReader sr=new StreamReader(resp.GetResponseStream());
-            return sr.ReadToEnd();
+			using (WebResponse resp= req.GetResponse())
+			using (StreamReader sr=new StreamReader(resp.GetResponseStream()))
+                return sr.ReadToEnd();
 		}
 	}
 }
