@@ -122,7 +122,7 @@ namespace DL6.Tests
                 while (server.IsListening)
                 {
                     HttpListenerContext ctx;
-                    try { ctx = server.GetContext(); } catch (HttpListenerException) { return; }
+                    try { ctx = server.GetContext(); } catch (Exception) { return; }
                     byte[] body = System.Text.Encoding.UTF8.GetBytes(ctx.Request.RawUrl.Contains(refused) ? "NG~refused" : "OK~7~accepted here");
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();
