@@ -358,10 +358,10 @@ namespace DL6
             }
         }
         
-        private void SaveReadings(Collection<LoggerData> dataCollection, int logId)
+        private bool SaveReadings(Collection<LoggerData> dataCollection, int logId)
         {
             // Progress is reported into prgSave and lstMsg. Only the exact string "Done" counts as
-            // success; any other return value is shown as the error text.
+            // success; any other return value is shown as the error text, and false is returned.
             string msg = loggerDB.SaveReadings(dataCollection, logId, prgSave, lstMsg);
             if (msg == "Done")
             {
@@ -375,6 +375,7 @@ namespace DL6
                 lblError.Visible = true;
                 lblError.Text = "Error:  " + msg;
             }
+            return msg == "Done";
         }
 
         /// <summary>
@@ -388,12 +389,13 @@ namespace DL6
             if (down.SaveData())
             {
                 int logId = loggerDB.GetDataLoggerID(jobid, sn);
-                SaveReadings(processed, logId);
+                bool saved = SaveReadings(processed, logId);
                 down.FindDevices();
 
-                // This runs after the save because the minimum and maximum dates come from the
-                // stored readings, not from the grid.
-                ValidateDates(logId);
+                // This runs after a successful save because the minimum and maximum dates come
+                // from the stored readings, not from the grid.
+                if (saved)
+                    ValidateDates(logId);
                 down.RefreshLoggers(lblSN.Text);
             }
             else

@@ -127,6 +127,27 @@ namespace DL6.Tests
         }
 
         [Fact]
+        public void DownloadThatCannotBeStoredShowsTheErrorAndAsksNoDates()
+        {
+            int job = TestDb.Job("Acme", "Tower", Install, Removal);
+            frmDownload down = new frmDownload(job);
+            down.Show();
+            UI.Answer(() => UI.Get<ComboBox>(down, "lstSerial").SelectedIndex = 0);
+            UI.Get<TextBox>(down, "txtDownloadRoomLocation").Text = "Office 12";
+            UI.Get<ComboBox>(down, "lstArea").SelectedIndex = 0;
+            UI.Click(down, "btnView");
+            Form data = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "frmDownloadData");
+            using (Mono.Data.Sqlite.SqliteConnection c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(TestDb.Dir, "App_Data", "dlssdb.mdb")))
+            {
+                c.Open();
+                new Mono.Data.Sqlite.SqliteCommand("DROP TABLE MemoryDataTable", c).ExecuteNonQuery();
+            }
+            UI.Click(data, "btnSave");
+            Assert.Equal("Error:  Error", UI.Get<Label>(data, "lblError").Text);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "frmDataDates");
+        }
+
+        [Fact]
         public void LoggerWindowEditsAddsDeletesAndResetsTheJob()
         {
             DateTime day = new DateTime(2025, 5, 1);
