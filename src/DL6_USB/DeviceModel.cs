@@ -1,10 +1,7 @@
-using System.Net.Security;
-using Microsoft.Win32.SafeHandles;
-
 namespace DL6_USB
 {
     ///<summary>
-    ///支持设备类型
+    ///Supported device types
     ///</summary>
     public enum DeviceModel
     {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using DL6.DBObj;
 using System.Data.OleDb;
 
@@ -8,7 +7,7 @@ namespace DB.Client
 {
     /// <summary>
     /// This class has the methods required to fetch/insert/update
-    //  data from/into the GroupTable within the MS Acess
+    /// data from/into the GroupTable within the MS Access
     /// </summary>
     public class GroupConnection : UserDB
     {
@@ -29,14 +28,13 @@ namespace DB.Client
         {
             // This stays empty when the job has no groups or the query fails before the first row.
             Dictionary<int, string> resultList = new Dictionary<int, string>();
-            string query = "";
             using (OleDbConnection conn = new OleDbConnection(dbConnectionString))
             {
                 OleDbDataReader dr = null;
                 try
                 {
                     Open(conn);
-                    query = "SELECT GroupID, GroupName from GroupTable WHERE JobID=?";
+                    string query = "SELECT GroupID, GroupName from GroupTable WHERE JobID=?";
                     OleDbCommand cmd = new OleDbCommand(query, conn);
                     cmd.Parameters.Add("@JobID", OleDbType.Integer).Value = jobID;
                     using (dr = cmd.ExecuteReader())
@@ -344,7 +342,7 @@ namespace DB.Client
         /// <param name="eWatts">Wattage of existing light fixtures per sensor</param>
         /// <param name="rWatts">Wattage of Retrofitted (lamp or ballast) light fixtures per sensor</param>
         /// <returns>Unique ID created for the group</returns>
-        public int InsertGroup(int jobid, string groupName, string loc, int area, int delay, int eWatts, int rWatts, DateTime id, DateTime rd)
+        public int InsertGroup(int jobid, string groupName, string loc, int area, int delay, int eWatts, int rWatts, DateTime installDate, DateTime removalDate)
         {
             // 0 is returned when the insert or the ID lookup fails.
             int result = 0;
@@ -364,10 +362,10 @@ namespace DB.Client
                     cmd1.Parameters.Add("@Delay", OleDbType.Integer).Value = delay;
                     cmd1.Parameters.Add("@ExistingWattage", OleDbType.Integer).Value = eWatts;
                     cmd1.Parameters.Add("@RetrofitWattage", OleDbType.Integer).Value = rWatts;
-                    // DBDate carries only the date part, so the time of day in id and rd is not
-                    // stored.
-                    cmd1.Parameters.Add("@InstallDate", OleDbType.DBDate).Value = id;
-                    cmd1.Parameters.Add("@RemovalDate", OleDbType.DBDate).Value = rd;
+                    // DBDate carries only the date part, so the time of day in installDate and
+                    // removalDate is not stored.
+                    cmd1.Parameters.Add("@InstallDate", OleDbType.DBDate).Value = installDate;
+                    cmd1.Parameters.Add("@RemovalDate", OleDbType.DBDate).Value = removalDate;
                     cmd1.ExecuteNonQuery();
                     // The new ID is found again by JobID and GroupName. If the job already had a
                     // group with this name, TOP 1 without ORDER BY does not fix which of them is
@@ -403,7 +401,7 @@ namespace DB.Client
         /// <param name="eWatts">Wattage of existing light fixtures per sensor</param>
         /// <param name="rWatts">Wattage of Retrofitted (lamp or ballast) light fixtures per sensor</param>
         /// <returns>True if the update was successfull, false otherwise</returns>
-        public bool UpdateGroupInformation(int groupId, string loc, int area, int delay, int eWatts, int rWatts, DateTime id, DateTime rd)
+        public bool UpdateGroupInformation(int groupId, string loc, int area, int delay, int eWatts, int rWatts, DateTime installDate, DateTime removalDate)
         {
             bool result = false;
             using (OleDbConnection conn = new OleDbConnection(dbConnectionString))
@@ -419,8 +417,8 @@ namespace DB.Client
                     cmd.Parameters.Add("@Delay", OleDbType.Integer).Value = delay;
                     cmd.Parameters.Add("@ExistingWattage", OleDbType.Integer).Value = eWatts;
                     cmd.Parameters.Add("@RetrofitWattage", OleDbType.Integer).Value = rWatts;
-                    cmd.Parameters.Add("@InstallDate", OleDbType.DBDate).Value = id;
-                    cmd.Parameters.Add("@RemovalDate", OleDbType.DBDate).Value = rd;
+                    cmd.Parameters.Add("@InstallDate", OleDbType.DBDate).Value = installDate;
+                    cmd.Parameters.Add("@RemovalDate", OleDbType.DBDate).Value = removalDate;
                     // GroupID is added last because its '?' is the last one in the SQL.
                     cmd.Parameters.Add("@GroupID", OleDbType.Integer).Value = groupId;
                     // A GroupID that matches no row gives false, not an exception.
@@ -457,8 +455,7 @@ namespace DB.Client
                     cmd.Parameters.Add("@ServerId", OleDbType.Integer).Value = sgId;
                     cmd.Parameters.Add("@GroupID", OleDbType.Integer).Value = groupId;
                     // The result is false when no group has this GroupID.
-                    int status = cmd.ExecuteNonQuery();
-                    if (status == 1) result = true;
+                    if (cmd.ExecuteNonQuery() == 1) result = true;
                 }
                 catch (Exception e)
                 {

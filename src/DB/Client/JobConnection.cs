@@ -119,7 +119,6 @@ namespace DB.Client
             try
             {
                 Open(conn);
-                result = new Dictionary<int, string>();
                 OleDbCommand cmd = new OleDbCommand("SELECT CompanyName, Id FROM CompanyTable WHERE ServerUserId=?;", conn);
                 // The contractor key scopes the list to the current contractor's companies.
                 cmd.Parameters.Add("@UserId", OleDbType.Numeric).Value = Upload.tyContractor.Key;
@@ -734,7 +733,7 @@ namespace DB.Client
                         command.Parameters.Add("@BuildingTypeID", OleDbType.Integer).Value = type;
                         command.Parameters.Add("@BuildingSizeID", OleDbType.Integer).Value = size;
                         command.Parameters.Add("@NumberOfShifts", OleDbType.Integer).Value = shifts;
-                        command.Parameters.Add("@DateModfied", OleDbType.Date).Value = DateTime.Now;
+                        command.Parameters.Add("@DateModified", OleDbType.Date).Value = DateTime.Now;
                         command.Parameters.Add("@JobID", OleDbType.Integer).Value = jobID;
                         if (command.ExecuteNonQuery() == 1)
                             result = true;
@@ -768,7 +767,7 @@ namespace DB.Client
                     Open(conn);
                     string cmd = "update JobTable set DateModified=? where (JobID=?)";
                     OleDbCommand command = new OleDbCommand(cmd, conn);
-                    command.Parameters.Add("@DateModfied", OleDbType.Date).Value = DateTime.Now;
+                    command.Parameters.Add("@DateModified", OleDbType.Date).Value = DateTime.Now;
                     command.Parameters.Add("@JobID", OleDbType.Integer).Value = jobID;
                     if (command.ExecuteNonQuery() == 1)
                         result = true;
@@ -932,12 +931,12 @@ namespace DB.Client
                         error.Add(new JobError(ErrorWin.LogWin, "Logger " + serial + " is set to use data outside the job's installation period.", serial));
                         // Columns 3 to 6 are job installed, logger start, job removed and logger
                         // end. The detail lines show which side of the window is outside.
-                        DateTime s1 = reader.GetDateTime(3);
-                        DateTime e1 = reader.GetDateTime(4);
-                        DateTime s2 = reader.GetDateTime(5);
-                        DateTime e2 = reader.GetDateTime(6);
-                        if(s1>e1) error.Add(new JobError(ErrorWin.JobWin, "     Job starts " + s1.ToShortDateString() +"; using data from " + e1.ToShortDateString()+"."));
-                        if(s2.AddDays(1)<e2) error.Add(new JobError(ErrorWin.JobWin, "     Job ends " + s2.ToShortDateString() +"; using data from " + e2.ToShortDateString()+"."));
+                        DateTime jobStart = reader.GetDateTime(3);
+                        DateTime loggerStart = reader.GetDateTime(4);
+                        DateTime jobEnd = reader.GetDateTime(5);
+                        DateTime loggerEnd = reader.GetDateTime(6);
+                        if(jobStart>loggerStart) error.Add(new JobError(ErrorWin.JobWin, "     Job starts " + jobStart.ToShortDateString() +"; using data from " + loggerStart.ToShortDateString()+"."));
+                        if(jobEnd.AddDays(1)<loggerEnd) error.Add(new JobError(ErrorWin.JobWin, "     Job ends " + jobEnd.ToShortDateString() +"; using data from " + loggerEnd.ToShortDateString()+"."));
                         lst.Add(serial);
                     }
                 }

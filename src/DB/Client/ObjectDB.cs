@@ -1,14 +1,12 @@
 using System;
 using System.Data.OleDb;
 using System.Collections.Generic;
-using DL6;
 using DL6.DBObj;
 using System.Collections.ObjectModel;
-using System.Windows.Forms;
 
 namespace DB.Client
 {
-    public class ObjectDB : DB.Client.UserDB
+    public class ObjectDB : UserDB
     {
         public delegate string PromptAreaTypeDelegate();
         public event PromptUserDelegate PromptAreaType;

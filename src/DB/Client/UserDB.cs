@@ -13,7 +13,7 @@ namespace DB.Client
 	public class UserDB : System.IDisposable
 	{		
 		/// <summary>
-		/// Decalare error and user prompt delegates
+		/// Declare error and user prompt delegates
 		/// </summary>
 		public delegate void ErrorOccuredDelegate ( string error);
 		public delegate DialogResult PromptUserDelegate(string text, string caption, MessageBoxButtons buttons);
@@ -43,7 +43,7 @@ namespace DB.Client
 
             //if current db is not existant copy template
             if (!System.IO.File.Exists(directory + curDB))
-                System.IO.File.Copy(directory + templateDB, path + "\\App_Data/dlssdb.mdb");
+                System.IO.File.Copy(directory + templateDB, directory + curDB);
 		}
 
 		public string GetDBConnectionString()

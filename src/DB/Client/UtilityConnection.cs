@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Data.OleDb;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -14,20 +13,20 @@ namespace DB.Client
         /// the chosen result.
         /// </summary>
         public delegate DialogResult PromptUserDelegate(String text, String caption, MessageBoxButtons buttons);
-        private PromptUserDelegate t;
+        private PromptUserDelegate promptUserHandlers;
         /// <summary>
-        /// Handlers are stored in t through these explicit accessors rather than a field-like
+        /// Handlers are stored in promptUserHandlers through these explicit accessors rather than a field-like
         /// event.
         /// </summary>
         public event PromptUserDelegate PromptUser
         {
             add
             {
-                t += value;
+                promptUserHandlers += value;
             }
             remove
             {
-                t -= value;
+                promptUserHandlers -= value;
             }
         }
 
@@ -343,10 +342,10 @@ namespace DB.Client
         }
 
         /*
-         * function List<RateData> GetDefaultUtilityRateData(int rateId)
+         * function List<RateData> GetDefaultUtilityRateData(int schemeId)
          * returns a list of RateData instances of standard data for a given utility rate scheme id.
          */
-        public List<RateData> GetDefaultUtilityRateData(int rateId)
+        public List<RateData> GetDefaultUtilityRateData(int schemeId)
         {
             List<RateData> di = new List<RateData>();
             using (OleDbConnection conn = new OleDbConnection(dbConnectionString))
@@ -360,7 +359,7 @@ namespace DB.Client
                         "Friday, Saturday, RateID FROM UtilityRatesTable WHERE SchemeID=? ORDER BY RateTypeID ASC";
 
                     OleDbCommand cmd = new OleDbCommand(strSQL, conn);
-                    cmd.Parameters.Add("@SchemeID", OleDbType.Char).Value = rateId;
+                    cmd.Parameters.Add("@SchemeID", OleDbType.Char).Value = schemeId;
                     using (OleDbDataReader utilityReader = cmd.ExecuteReader())
                     {
                         while (utilityReader.Read())
@@ -403,9 +402,9 @@ namespace DB.Client
             // Parsing uses the current culture. A string that fails to parse yields
             // DateTime.MinValue, which callers can test for as "no time". For example, "abc" gives
             // MinValue, and an empty string gives MinValue.
-            DateTime dintime = DateTime.MinValue;
-            DateTime.TryParse(str_time,out dintime);
-            return dintime;
+            DateTime time = DateTime.MinValue;
+            DateTime.TryParse(str_time,out time);
+            return time;
         }
 
         /*
@@ -535,14 +534,12 @@ namespace DB.Client
                     cmd.Parameters.Add("@Saturday", OleDbType.Char).Value = sat;
 
                     cmd.ExecuteNonQuery();
-                    // The new RateID is looked up by scheme and rate type, newest first. The first
-                    // parameter added is bound to SchemeID and the second to RateTypeID, by
-                    // position.
+                    // The new RateID is looked up by scheme and rate type, newest first.
                     string query = "SELECT TOP 1 RateID FROM UtilityRatesTable WHERE SchemeID=? AND RateTypeID=? ORDER BY RateID DESC;";
 
                     OleDbCommand cmd2 = new OleDbCommand(query, conn);
-                    cmd2.Parameters.Add("@RateTypeID", OleDbType.Char).Value = schemeID;
-                    cmd2.Parameters.Add("@ScheduleName", OleDbType.Char).Value = rateType;
+                    cmd2.Parameters.Add("@SchemeID", OleDbType.Char).Value = schemeID;
+                    cmd2.Parameters.Add("@RateTypeID", OleDbType.Char).Value = rateType;
                     OleDbDataReader thisReader = cmd2.ExecuteReader();
 
                     if (thisReader.Read())

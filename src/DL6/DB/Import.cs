@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using DB.Client;
@@ -138,8 +137,8 @@ namespace DL6.DB
                     );
                     stopwatchA.Stop();
 
-                    string j = reader.GetString(0); // company name
-                    addItem(l, "job:  " + j + " / " + reader.GetString(3)); //job name
+                    string companyName = reader.GetString(0);
+                    addItem(l, "job:  " + companyName + " / " + reader.GetString(3)); //job name
 
                     jobCt.Parameters.Clear();
                     jobCt.Parameters.Add("@jk", OleDbType.Numeric).Value = jid;
@@ -200,12 +199,12 @@ namespace DL6.DB
                         );
                         stopwatchA.Stop();
                         //address group code
-                        int groupnun = readerLg.GetInt16(12);
+                        int groupNum = readerLg.GetInt16(12);
                         int groupId =0;
                         // Group number 0 means the logger is in no group.
-                        if (groupnun != 0)
+                        if (groupNum != 0)
                         {
-                            string gc = "Group " + groupnun;
+                            string gc = "Group " + groupNum;
                             groupId = groupC.GetGroupID(jobid, gc);
                             // A group is created only for the first logger of that number in a
                             // job; later loggers with the same number are bound to the existing
@@ -353,10 +352,10 @@ namespace DL6.DB
 
                     jobct++;
                     // Job progress is a whole-number percentage, e.g. 3 of 8 jobs gives 37.
-                    jb.Value = 100 * jobct / ct;;
+                    jb.Value = 100 * jobct / ct;
                     
                     addItem(l,
-                        "You have successfully import the data for ‘" + j + "’ containing ‘" + ct2 + "’ logger(s)");
+                        "You have successfully import the data for ‘" + companyName + "’ containing ‘" + ct2 + "’ logger(s)");
                     Application.DoEvents();
                 }
                 reader.Close();
@@ -365,8 +364,7 @@ namespace DL6.DB
                 mainWatch.Stop();
 
                 // Report performance
-                string couldFix = "TOTAL:  " + mainWatch.Elapsed;
-                addItem(l, couldFix);
+                addItem(l, "TOTAL:  " + mainWatch.Elapsed);
             }
             catch (Exception e)
             {

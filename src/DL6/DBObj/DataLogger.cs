@@ -20,8 +20,8 @@ namespace DL6.DBObj
         private int hr;
         private int mn;
         private bool addshift;
-        private DateTime logger;
-        private DateTime sys;
+        private DateTime loggerDate;
+        private DateTime systemDate;
         private bool exc = false;
 
         public int DataLoggerID
@@ -122,13 +122,13 @@ namespace DL6.DBObj
         }
         public DateTime LoggerDate
         {
-            get { return logger; }
-            set { logger = value; }
+            get { return loggerDate; }
+            set { loggerDate = value; }
         }
         public DateTime SystemDate
         {
-            get { return sys; }
-            set { sys = value; }
+            get { return systemDate; }
+            set { systemDate = value; }
         }
         public bool Exclude
         {
@@ -154,8 +154,8 @@ namespace DL6.DBObj
             mn = 0;
             addshift = true;
             group = new LoggerGroup();
-            logger = DateTime.Now;
-            sys = DateTime.Now;
+            loggerDate = DateTime.Now;
+            systemDate = DateTime.Now;
         }
     }
     /// <summary>
@@ -259,8 +259,7 @@ namespace DL6.DBObj
                 if (!Int32.TryParse(arr[3], out occ))
                     error = -1;
             }
-            catch (Exception ex) {
-                string err = ex.Message;
+            catch (Exception) {
                 error = -2; 
             }
         }
@@ -369,8 +368,6 @@ namespace DL6.DBObj
             delay = logger.Delay;
             existingWattage = logger.ExistingWattage;
             retrofitWattage = logger.RetrofitWattage;
-            // Reads the private field of another LoggerGroup instance, which C# allows within the
-            // same class.
             srvr = logger.Group.id;
         }
     }
@@ -495,10 +492,10 @@ namespace DL6.DBObj
             name = "";
         }
 
-        public RateType(int sizeID, string sizeName)
+        public RateType(int typeID, string typeName)
         {
-            id = sizeID;
-            name = sizeName;
+            id = typeID;
+            name = typeName;
         }
     }
     public class RateData

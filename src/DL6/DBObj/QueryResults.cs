@@ -1,7 +1,7 @@
 namespace DL6.DBObj
 {
     /// <summary>
-    /// 数据库查询的结果类型
+    /// The result of a database query or update
     /// </summary>
     public enum QueryResults {
         /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Text;
 using System.Data.OleDb;
 using System;
 using DL6.DBObj;
@@ -13,7 +12,7 @@ namespace DB.Client
     /// connection and closes it in finally. Most catch exceptions, pass them to ErrorHandler and
     /// return a default value (0, false, null or an empty list or scope) instead of throwing.
     /// </summary>
-    public class LoggerConnection : DB.Client.UserDB
+    public class LoggerConnection : UserDB
     {
         /// <summary>
         /// Lets the UI answer a yes/no question without this class showing a dialog itself. If no
@@ -46,12 +45,9 @@ namespace DB.Client
         public LoggerConnection() : base()
         {
             conn = new OleDbConnection(dbConnectionString);
-            string q = getDataRange;
-            range = new OleDbCommand(q, conn);
-            q = getData;
-            down = new OleDbCommand(q, conn);
-            q = insertMemory;
-            insert = new OleDbCommand(q, conn);
+            range = new OleDbCommand(getDataRange, conn);
+            down = new OleDbCommand(getData, conn);
+            insert = new OleDbCommand(insertMemory, conn);
             
         }
         /// <summary>
@@ -210,7 +206,7 @@ namespace DB.Client
             return results;
         }
 
-        public List<DL6.DBObj.DataLogger> GetLoggersForJob(int jobid)
+        public List<DataLogger> GetLoggersForJob(int jobid)
         {
 			List<DataLogger> results = new List<DataLogger>();
             try
@@ -656,10 +652,10 @@ namespace DB.Client
         /// Uses the current time for both the logger date and the system date.
         /// </summary>
         public int InsertLogger(int jobid, string serialNumber, string location, int area,
-            int delay, int existingWattage, int retrofitWattage, DateTime? id, DateTime? rd,
+            int delay, int existingWattage, int retrofitWattage, DateTime? installDate, DateTime? removalDate,
             long days, long hrs, long mins, bool addShift, DateTime su, DateTime eu)
         {
-            return InsertLogger(jobid, serialNumber, location, area, delay, existingWattage, retrofitWattage, id, rd, days, hrs, mins, addShift, DateTime.Now, DateTime.Now, su, eu);
+            return InsertLogger(jobid, serialNumber, location, area, delay, existingWattage, retrofitWattage, installDate, removalDate, days, hrs, mins, addShift, DateTime.Now, DateTime.Now, su, eu);
         }
         /// <summary>
         /// The nullable install and removal dates can be null, and are bound as DBDate, which
@@ -667,7 +663,7 @@ namespace DB.Client
         /// as modified.
         /// </summary>
         public int InsertLogger(int jobid, string serialNumber, string location, int area,
-            int delay, int existingWattage, int retrofitWattage, DateTime? id, DateTime? rd,
+            int delay, int existingWattage, int retrofitWattage, DateTime? installDate, DateTime? removalDate,
             long days, long hrs, long mins, bool addShift, DateTime logDate, DateTime sysDate, DateTime su, DateTime eu)
         {
             int dataLoggerId = 0;
@@ -686,8 +682,8 @@ namespace DB.Client
                 addCmd.Parameters.Add("@dl", OleDbType.Integer).Value = delay;
                 addCmd.Parameters.Add("@ew", OleDbType.Integer).Value = existingWattage;
                 addCmd.Parameters.Add("@rw", OleDbType.Integer).Value = retrofitWattage;
-                addCmd.Parameters.Add("@id", OleDbType.DBDate).Value = (object)id ?? DBNull.Value;
-                addCmd.Parameters.Add("@rd", OleDbType.DBDate).Value = (object)rd ?? DBNull.Value;
+                addCmd.Parameters.Add("@id", OleDbType.DBDate).Value = (object)installDate ?? DBNull.Value;
+                addCmd.Parameters.Add("@rd", OleDbType.DBDate).Value = (object)removalDate ?? DBNull.Value;
                 addCmd.Parameters.Add("@sd", OleDbType.Integer).Value = days;
                 addCmd.Parameters.Add("@sh", OleDbType.Integer).Value = hrs;
                 addCmd.Parameters.Add("@sm", OleDbType.Integer).Value = mins;
@@ -771,17 +767,17 @@ namespace DB.Client
         /// Uses the current time for both the logger date and the system date.
         /// </summary>
         public bool SaveDataLoggerInfo(int logId, string location, int area,
-            int delay, int existingWattage, int retrofitWattage, DateTime id, DateTime rd,
+            int delay, int existingWattage, int retrofitWattage, DateTime installDate, DateTime removalDate,
             long days, long hrs, long mins, bool addShift, DateTime su, DateTime eu)
         {
-            return SaveDataLoggerInfo(logId, location, area, delay, existingWattage, retrofitWattage, id, rd, days, hrs, mins, addShift, DateTime.Now, DateTime.Now, su, eu);
+            return SaveDataLoggerInfo(logId, location, area, delay, existingWattage, retrofitWattage, installDate, removalDate, days, hrs, mins, addShift, DateTime.Now, DateTime.Now, su, eu);
         }
         /// <summary>
         /// The same rule as the other save: success means exactly one row was updated. This
         /// overload writes the install, removal, logger and system dates, but not Exclude.
         /// </summary>
         public bool SaveDataLoggerInfo(int logId, string location, int area,
-            int delay, int existingWattage, int retrofitWattage, DateTime id, DateTime rd,
+            int delay, int existingWattage, int retrofitWattage, DateTime installDate, DateTime removalDate,
             long days, long hrs, long mins, bool addShift, DateTime logDate, DateTime sysDate, DateTime su, DateTime eu)
         {
             bool ret = false;
@@ -799,8 +795,8 @@ namespace DB.Client
                     addCmd.Parameters.Add("@Delay", OleDbType.Integer).Value = delay;
                     addCmd.Parameters.Add("@ExistingWattage", OleDbType.Integer).Value = existingWattage;
                     addCmd.Parameters.Add("@RetrofitWattage", OleDbType.Integer).Value = retrofitWattage;
-                    addCmd.Parameters.Add("@InstallDate", OleDbType.DBDate).Value = id;
-                    addCmd.Parameters.Add("@RemovalDate", OleDbType.DBDate).Value = rd;
+                    addCmd.Parameters.Add("@InstallDate", OleDbType.DBDate).Value = installDate;
+                    addCmd.Parameters.Add("@RemovalDate", OleDbType.DBDate).Value = removalDate;
                     addCmd.Parameters.Add("@ShiftDays", OleDbType.Integer).Value = days;
                     addCmd.Parameters.Add("@ShiftHours", OleDbType.Integer).Value = hrs;
                     addCmd.Parameters.Add("@ShiftMin", OleDbType.Integer).Value = mins;
@@ -957,9 +953,9 @@ namespace DB.Client
         /// </summary>
         public string SaveReadings(Collection<LoggerData> dataCollection, int logId, ProgressBar prog, ListBox lst)
         {
-            // lFailed stays true while every save succeeds. The job is marked as modified only in
+            // allSaved stays true while every save succeeds. The job is marked as modified only in
             // that case.
-            bool lFailed = true;
+            bool allSaved = true;
             string ret = "Done";
             // This connection is opened outside any try block. An exception thrown here, or by the
             // UI updates in the loop, skips the Close at the end.
@@ -972,7 +968,7 @@ namespace DB.Client
                 timer.Start();
                 if (!SaveDataLoggerMemoryData(logId, n, conn))
                 {
-                    lFailed = false;
+                    allSaved = false;
                     ret = "Failed to save data for";
                     break;
                 }
@@ -982,7 +978,7 @@ namespace DB.Client
                 ++count;
                 prog.Value = count;
             }
-            if (lFailed)
+            if (allSaved)
                 MarkJobModified(logId);
             else
                 ret = "Error";
@@ -1108,7 +1104,7 @@ namespace DB.Client
 
                 OleDbCommand command = new OleDbCommand("delete * from MemoryDataTable where DataLoggerID=?", conn);
                 command.Parameters.Add("@DataLoggerID", OleDbType.Integer).Value = logId;
-                int j = command.ExecuteNonQuery();
+                command.ExecuteNonQuery();
                 r = true;
                 MarkJobModified(logId);
             }
