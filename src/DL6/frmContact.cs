@@ -39,49 +39,47 @@ namespace DL6
 
         private void lnkPwd_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string tmpQ = DL6.Upload.Upload.gtRegistrationURLcfg;
-            string fullLink = tmpQ + "PwdReset.aspx";
+            string fullLink = DL6.Upload.Upload.gtRegistrationURLcfg + "PwdReset.aspx";
 
             // Launch the URL
             System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo(fullLink);
             psi.UseShellExecute = true;
             psi.Verb = "open";
             Program.Open(psi);
-            return;
         }
 
         private void btnField_Click(object sender, EventArgs e)
         {
-            string appDir = Application.ExecutablePath;
-            appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/Data Logger Field Monitoring Form.pdf";
-            Program.Open(new System.Diagnostics.ProcessStartInfo(appDir));
+            string path = Application.ExecutablePath;
+            path = System.IO.Path.GetDirectoryName(path) + "/PDF/Data Logger Field Monitoring Form.pdf";
+            Program.Open(new System.Diagnostics.ProcessStartInfo(path));
         }
 
         private void btnBrochure_Click(object sender, EventArgs e)
         {
-            string appDir = Application.ExecutablePath;
-            appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/Data Logger.pdf";
-            Program.Open(new System.Diagnostics.ProcessStartInfo(appDir));
+            string path = Application.ExecutablePath;
+            path = System.IO.Path.GetDirectoryName(path) + "/PDF/Data Logger.pdf";
+            Program.Open(new System.Diagnostics.ProcessStartInfo(path));
         }
 
         private void btnInstall_Click(object sender, EventArgs e)
         {
-            string appDir = Application.ExecutablePath;
-            appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/LQDM-6 Installation Guilde Lines.pdf";
-            Program.Open(new System.Diagnostics.ProcessStartInfo(appDir));
+            string path = Application.ExecutablePath;
+            path = System.IO.Path.GetDirectoryName(path) + "/PDF/LQDM-6 Installation Guilde Lines.pdf";
+            Program.Open(new System.Diagnostics.ProcessStartInfo(path));
         }
 
         private void btnManual_Click(object sender, EventArgs e)
         {
-            string appDir = Application.ExecutablePath;
-            appDir = System.IO.Path.GetDirectoryName(appDir) + "/PDF/LQDM-6 Data Logger Software Suite Instructions.pdf";
-            Program.Open(new System.Diagnostics.ProcessStartInfo(appDir));
+            string path = Application.ExecutablePath;
+            path = System.IO.Path.GetDirectoryName(path) + "/PDF/LQDM-6 Data Logger Software Suite Instructions.pdf";
+            Program.Open(new System.Diagnostics.ProcessStartInfo(path));
         }
         
         private void lnkEmail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string appDir = "mailto:support@datalogger.example?subject=SyraVik Data Logger Software Suite";
-            Program.Open(new System.Diagnostics.ProcessStartInfo(appDir));
+            string link = "mailto:support@datalogger.example?subject=SyraVik Data Logger Software Suite";
+            Program.Open(new System.Diagnostics.ProcessStartInfo(link));
         }
 
         protected override void Dispose(bool disposing)

@@ -178,8 +178,6 @@ namespace DL6
 		{
 			//move the form to the center of the screen
 			int iLeftPos	= ((System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2);	
-			// Centers on the primary screen's working area, e.g. (1920 - 300) / 2 = 810 for the
-			// left edge.
 			int iTopPos		= ((System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2);	
 			this.Left		= iLeftPos;
 			this.Top		= iTopPos;

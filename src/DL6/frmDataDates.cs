@@ -13,14 +13,14 @@ namespace DL6
         private Label lblUsing2;
         private Label lblEndUsing;
         private Label lblDataEnd;
-        private Label label2;
+        private Label lblData2;
         private Label lblDataStart;
         private Label lblData;
         private Label lblQuestion;
         private Button btnYes;
         private Button btnNo;
         private LoggerConnection conn;
-        private int l;
+        private int logId;
         private DateTime newStart;
         private DateTime newEnd;
         private frmDownload down;
@@ -46,7 +46,7 @@ namespace DL6
             this.lblUsing2 = new System.Windows.Forms.Label();
             this.lblEndUsing = new System.Windows.Forms.Label();
             this.lblDataEnd = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblData2 = new System.Windows.Forms.Label();
             this.lblDataStart = new System.Windows.Forms.Label();
             this.lblData = new System.Windows.Forms.Label();
             this.lblQuestion = new System.Windows.Forms.Label();
@@ -99,14 +99,14 @@ namespace DL6
             this.lblDataEnd.TabIndex = 7;
             this.lblDataEnd.Text = "label1";
             // 
-            // label2
+            // lblData2
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(48, 138);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(66, 13);
-            this.label2.TabIndex = 6;
-            this.label2.Text = "and ends at ";
+            this.lblData2.AutoSize = true;
+            this.lblData2.Location = new System.Drawing.Point(48, 138);
+            this.lblData2.Name = "lblData2";
+            this.lblData2.Size = new System.Drawing.Size(66, 13);
+            this.lblData2.TabIndex = 6;
+            this.lblData2.Text = "and ends at ";
             // 
             // lblDataStart
             // 
@@ -165,7 +165,7 @@ namespace DL6
             this.Controls.Add(this.btnYes);
             this.Controls.Add(this.lblQuestion);
             this.Controls.Add(this.lblDataEnd);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblData2);
             this.Controls.Add(this.lblDataStart);
             this.Controls.Add(this.lblData);
             this.Controls.Add(this.lblEndUsing);
@@ -186,9 +186,9 @@ namespace DL6
         /// <summary>
         /// sd and ed are the first and last recorded data times, and su and eu the usage dates
         /// shown beside them. Only sd and ed are kept, because Yes saves them as the usage dates.
-        /// log and sn are passed on unchanged.
+        /// logId and sn are passed on unchanged.
         /// </summary>
-        public frmDataDates(LoggerConnection c, int log, DateTime sd, DateTime ed, DateTime su, DateTime eu, frmDownload d, string sn)
+        public frmDataDates(LoggerConnection c, int logId, DateTime sd, DateTime ed, DateTime su, DateTime eu, frmDownload d, string sn)
         {
             InitializeComponent();
             // Short date plus long time, so seconds show; the format follows the current culture.
@@ -198,7 +198,7 @@ namespace DL6
             lblEndUsing.Text = eu.ToShortDateString() + " " + eu.ToLongTimeString();
             newStart = sd;
             newEnd = ed;
-            this.l = log;
+            this.logId = logId;
             conn = c;
             down = d;
             serial = sn;
@@ -219,19 +219,18 @@ namespace DL6
         {
             // Saving comes before the refresh so the reloaded list can reflect the new dates. If
             // saving throws, no refresh happens and the dialog stays open.
-            conn.SaveUsedDates(this.l, this.newStart, this.newEnd);
+            conn.SaveUsedDates(this.logId, this.newStart, this.newEnd);
             down.RefreshLoggers(serial);
             this.Close();
         }
 
         private void frmDataDates_Load(object sender, EventArgs e)
         {
-            // Centres the dialog in the primary screen's working area. For example, a 1280-wide
-            // area and a 500-wide form give Left = 390.
-            int width = (Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2;
-            int height = (Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2;
-            this.Left = width;
-            this.Top = height;
+            // Centres the dialog in the primary screen's working area.
+            int left = (Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2;
+            int top = (Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2;
+            this.Left = left;
+            this.Top = top;
         }
     }
 }

@@ -31,7 +31,7 @@ namespace DL6
             this.lnkFindDevices = new System.Windows.Forms.LinkLabel();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.lblNumDevices = new System.Windows.Forms.Label();
-            this.lstSerial = new System.Windows.Forms.ComboBox();
+            this.ddlSerial = new System.Windows.Forms.ComboBox();
             this.label46 = new System.Windows.Forms.Label();
             this.label71 = new System.Windows.Forms.Label();
             this.label67 = new System.Windows.Forms.Label();
@@ -46,7 +46,7 @@ namespace DL6
             this.txtDownloadRetrofitWattage = new System.Windows.Forms.TextBox();
             this.txtDownloadExistingWattage = new System.Windows.Forms.TextBox();
             this.ddlDownloadDelay = new System.Windows.Forms.ComboBox();
-            this.lstArea = new System.Windows.Forms.ComboBox();
+            this.ddlArea = new System.Windows.Forms.ComboBox();
             this.label33 = new System.Windows.Forms.Label();
             this.label42 = new System.Windows.Forms.Label();
             this.label43 = new System.Windows.Forms.Label();
@@ -138,15 +138,15 @@ namespace DL6
             this.lblNumDevices.TabIndex = 1;
             this.lblNumDevices.Text = "Found 0 Devices";
             // 
-            // lstSerial
+            // ddlSerial
             // 
-            this.lstSerial.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.lstSerial.FormattingEnabled = true;
-            this.lstSerial.Location = new System.Drawing.Point(166, 112);
-            this.lstSerial.Name = "lstSerial";
-            this.lstSerial.Size = new System.Drawing.Size(100, 21);
-            this.lstSerial.TabIndex = 70;
-            this.lstSerial.SelectedIndexChanged += new System.EventHandler(this.lstSerial_SelectedIndexChanged);
+            this.ddlSerial.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ddlSerial.FormattingEnabled = true;
+            this.ddlSerial.Location = new System.Drawing.Point(166, 112);
+            this.ddlSerial.Name = "ddlSerial";
+            this.ddlSerial.Size = new System.Drawing.Size(100, 21);
+            this.ddlSerial.TabIndex = 70;
+            this.ddlSerial.SelectedIndexChanged += new System.EventHandler(this.ddlSerial_SelectedIndexChanged);
             // 
             // label46
             // 
@@ -287,15 +287,15 @@ namespace DL6
             this.ddlDownloadDelay.TabIndex = 89;
             this.ddlDownloadDelay.SelectedIndexChanged += new System.EventHandler(this.ddlDownloadDelay_SelectedIndexChanged);
             // 
-            // lstArea
+            // ddlArea
             // 
-            this.lstArea.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.lstArea.FormattingEnabled = true;
-            this.lstArea.Location = new System.Drawing.Point(448, 179);
-            this.lstArea.Name = "lstArea";
-            this.lstArea.Size = new System.Drawing.Size(169, 21);
-            this.lstArea.TabIndex = 87;
-            this.lstArea.SelectedIndexChanged += new System.EventHandler(this.lstArea_SelectedIndexChanged);
+            this.ddlArea.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ddlArea.FormattingEnabled = true;
+            this.ddlArea.Location = new System.Drawing.Point(448, 179);
+            this.ddlArea.Name = "ddlArea";
+            this.ddlArea.Size = new System.Drawing.Size(169, 21);
+            this.ddlArea.TabIndex = 87;
+            this.ddlArea.SelectedIndexChanged += new System.EventHandler(this.ddlArea_SelectedIndexChanged);
             // 
             // label33
             // 
@@ -542,7 +542,7 @@ namespace DL6
             this.Controls.Add(this.txtDownloadRetrofitWattage);
             this.Controls.Add(this.txtDownloadExistingWattage);
             this.Controls.Add(this.ddlDownloadDelay);
-            this.Controls.Add(this.lstArea);
+            this.Controls.Add(this.ddlArea);
             this.Controls.Add(this.label33);
             this.Controls.Add(this.label42);
             this.Controls.Add(this.label43);
@@ -561,7 +561,7 @@ namespace DL6
             this.Controls.Add(this.label70);
             this.Controls.Add(this.lnkFindDevices);
             this.Controls.Add(this.flowLayoutPanel1);
-            this.Controls.Add(this.lstSerial);
+            this.Controls.Add(this.ddlSerial);
             this.Controls.Add(this.label46);
             this.Controls.Add(this.btnClose);
             this.Controls.Add(this.lblJob);
@@ -583,7 +583,7 @@ namespace DL6
         private System.Windows.Forms.LinkLabel lnkFindDevices;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
         private System.Windows.Forms.Label lblNumDevices;
-        private System.Windows.Forms.ComboBox lstSerial;
+        private System.Windows.Forms.ComboBox ddlSerial;
         private System.Windows.Forms.Label label46;
         private System.Windows.Forms.Label label71;
         private System.Windows.Forms.Label label67;
@@ -598,7 +598,7 @@ namespace DL6
         private System.Windows.Forms.TextBox txtDownloadRetrofitWattage;
         private System.Windows.Forms.TextBox txtDownloadExistingWattage;
         private System.Windows.Forms.ComboBox ddlDownloadDelay;
-        private System.Windows.Forms.ComboBox lstArea;
+        private System.Windows.Forms.ComboBox ddlArea;
         private System.Windows.Forms.Label label33;
         private System.Windows.Forms.Label label42;
         private System.Windows.Forms.Label label43;

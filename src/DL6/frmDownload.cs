@@ -21,16 +21,16 @@ namespace DL6
         private JobConnection jobDB;
         private LoggerConnection loggerDB;
         private ObjectDB objDB;
-        private frmLogger log = null;
+        private frmLogger loggerWin = null;
 
         private int jobid = 0;
-        private DL6.DBObj.Job j = null;
+        private Job job = null;
 
         public dl6_device_collection loggers;       // collection of loggers that the system found
 	
         public  DataLoggerUtils loggerUtils = new DataLoggerUtils();
         private DataLogger logger = null;       // object representing current selected logger
-        private DateTimeFormatInfo Customer_DateTimeFormat = null;
+        private DateTimeFormatInfo dateTimeFormat = null;
         private string installDt = "";
         private string removeDt = "";
         #endregion
@@ -43,7 +43,7 @@ namespace DL6
         public frmDownload(int jId, frmLogger l)
         {
             InitializeComponent();
-            log = l;
+            loggerWin = l;
             initWindow(jId);
         }
 
@@ -66,8 +66,8 @@ namespace DL6
                 objDB = new ObjectDB();
 
                 jobid = jId;
-                j = jobDB.GetJobInfo(jobid);
-                string name = j.Desc;
+                job = jobDB.GetJobInfo(jobid);
+                string name = job.Desc;
 
                 // The header font size comes from Justify.size for this name and label, starting
                 // from 20.25.
@@ -83,11 +83,10 @@ namespace DL6
                 txtDay.KeyPress += new KeyPressEventHandler(txtNum_KeyPress);
 
                 // The pickers use the current culture's short date and time patterns, which
-                // replace the fixed pattern set in the designer. They then match the labels
-                // formatted with Customer_DateTimeFormat.
-                Customer_DateTimeFormat = Thread.CurrentThread.CurrentCulture.DateTimeFormat;
-                dtEndUsing.CustomFormat = Customer_DateTimeFormat.ShortDatePattern + " " + Customer_DateTimeFormat.ShortTimePattern;
-                dtStartUsing.CustomFormat = Customer_DateTimeFormat.ShortDatePattern + " " + Customer_DateTimeFormat.ShortTimePattern;
+                // replace the fixed pattern set in the designer.
+                dateTimeFormat = Thread.CurrentThread.CurrentCulture.DateTimeFormat;
+                dtEndUsing.CustomFormat = dateTimeFormat.ShortDatePattern + " " + dateTimeFormat.ShortTimePattern;
+                dtStartUsing.CustomFormat = dateTimeFormat.ShortDatePattern + " " + dateTimeFormat.ShortTimePattern;
 
                 // Area types and delays must be loaded before FindDevices, because selecting a
                 // logger sets both lists by value.
@@ -96,12 +95,12 @@ namespace DL6
                 FindDevices();
 
                 ToolTip tt = new ToolTip();
-                tt.SetToolTip(lstSerial, "Lists the serials of the attached loggers.  Select one to download.");
+                tt.SetToolTip(ddlSerial, "Lists the serials of the attached loggers.  Select one to download.");
                 tt.SetToolTip(lnkFindDevices, "Checks for new attached loggers.");
                 tt.SetToolTip(dtStartUsing, "Date and time that begins the period the report should cover.");
                 tt.SetToolTip(dtEndUsing, "Date and time that ends the period the report should cover.");
                 tt.SetToolTip(txtDownloadRoomLocation, "The logger room location.  Will be loaded if the serial number's logger exists in the job, and saved if entered for a new logger.");
-                tt.SetToolTip(lstArea, "The logger area type.  Will be loaded if the serial number's logger exists in the job, and saved if entered for a new logger.");
+                tt.SetToolTip(ddlArea, "The logger area type.  Will be loaded if the serial number's logger exists in the job, and saved if entered for a new logger.");
                 tt.SetToolTip(ddlDownloadDelay, "The delay.");
                 tt.SetToolTip(txtDownloadExistingWattage, "Wattage. Numeric only.");
                 tt.SetToolTip(txtDownloadRetrofitWattage, "Wattage. Numeric only.");
@@ -122,12 +121,12 @@ namespace DL6
         public void frmDownload_Load(object o, EventArgs e)
         {
             // move to center of working area
-            int Left = (Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2;
+            int left = (Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2;
             // Uses the primary screen's working area, which excludes the taskbar; integer division
             // rounds odd margins down.
-            int Top = (Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2;
-            this.Left = Left;
-            this.Top = Top;
+            int top = (Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2;
+            this.Left = left;
+            this.Top = top;
         }
 
         #endregion
@@ -140,11 +139,11 @@ namespace DL6
                 List<AreaType> list = objDB.GetAreaTypes();
 
                 foreach (AreaType myAreaType in list)
-                    lstArea.Items.Add(new ListItem(myAreaType.ID, myAreaType.Name));
+                    ddlArea.Items.Add(new ListItem(myAreaType.ID, myAreaType.Name));
 
-                // Selects the first area by default so lstArea.Text is not empty for validation.
+                // Selects the first area by default so ddlArea.Text is not empty for validation.
                 if (list.Count > 0)
-                    lstArea.SelectedIndex = 0;
+                    ddlArea.SelectedIndex = 0;
             }
             catch (Exception ex)
             {
@@ -180,29 +179,27 @@ namespace DL6
 
         /// <summary>
         /// Uses the logger utilities to discover all connected devices
-        /// and displays the serial number of each device not yet saved to the job in lstSerial
+        /// and displays the serial number of each device not yet saved to the job in ddlSerial
         /// </summary>
         public void FindDevices()
         {
             try
             {
-                lstSerial.Items.Clear();
+                ddlSerial.Items.Clear();
                 loggers = loggerUtils.FindDevices();
-                List<string> savedLoggers = new List<string>();
-                
-                savedLoggers = loggerDB.GetSavedLoggers(jobid);
+                List<string> savedLoggers = loggerDB.GetSavedLoggers(jobid);
 
                 foreach (dl6_device l in loggers)
                 {
                     // List.Contains is an exact, case-sensitive match on the serial string.
                     if (!savedLoggers.Contains(l.deviceSN))
-                        lstSerial.Items.Add(l.deviceSN);
+                        ddlSerial.Items.Add(l.deviceSN);
                 }
 
-                lblNumDevices.Text = "Found " + lstSerial.Items.Count.ToString() + " Devices";
+                lblNumDevices.Text = "Found " + ddlSerial.Items.Count.ToString() + " Devices";
                 // No serial is preselected, so logger details load only when the user picks one.
-                if (lstSerial.Items.Count > 0)
-                    lstSerial.SelectedIndex = -1;
+                if (ddlSerial.Items.Count > 0)
+                    ddlSerial.SelectedIndex = -1;
 
                 // View stays off until a serial is selected and its fields pass ValidateData.
                 btnView.Enabled = false;
@@ -214,7 +211,7 @@ namespace DL6
         }
 
         /// <summary>
-        /// Gets the device's information by serial number and fills the approriate lable fields.
+        /// Gets the device's information by serial number and fills the appropriate label fields.
         /// </summary>
         /// <param name="serialNumber">the selected device's serial number</param>
         private void FillDLProperties(string serialNumber)
@@ -231,12 +228,12 @@ namespace DL6
                 {
                     DateTime dlDate;
                     if (SerialDate(serialNumber, out dlDate))
-                        DLDateTime = dlDate.ToString(Customer_DateTimeFormat);
+                        DLDateTime = dlDate.ToString(dateTimeFormat);
                     else
                         DLDateTime = "Error";
 
                     DateTime sysDate = System.DateTime.Now;
-                    systemDateTime = sysDate.ToString(Customer_DateTimeFormat);
+                    systemDateTime = sysDate.ToString(dateTimeFormat);
 
                     // Compares logger time with the PC time taken just after reading it, so the
                     // label shows the logger's clock drift.
@@ -383,21 +380,21 @@ namespace DL6
         /// <summary>
         /// Called when user changes the serial number.
         /// </summary>
-        private void lstSerial_SelectedIndexChanged(object sender, EventArgs e)
+        private void ddlSerial_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The form stays disabled while the database and USB reads run, so no other control
             // can raise events during them.
             this.Enabled = false;
-            if (lstSerial.SelectedIndex > -1)
+            if (ddlSerial.SelectedIndex > -1)
                 btnView.Enabled = true;
             else
                 btnView.Enabled = false;
 
             // fill the info based on the selected job and serial number
-            FillDLDataForJob(jobid, lstSerial.Text);
+            FillDLDataForJob(jobid, ddlSerial.Text);
             // Lets the values just loaded repaint before the slower device reads begin.
             Application.DoEvents();
-            FillDLProperties(lstSerial.Text);
+            FillDLProperties(ddlSerial.Text);
 
             this.Enabled = true;
         }
@@ -405,7 +402,7 @@ namespace DL6
         private void txtNum_KeyPress(object sender, KeyPressEventArgs e)
         {
             // get the key pressed
-            if (e.KeyChar != 8)
+            if (e.KeyChar != (char)Keys.Back)
             {
                 string key = e.KeyChar.ToString();
 
@@ -438,8 +435,8 @@ namespace DL6
                         logger = new DataLogger();
                         
                         //default to the job's install and removal dates
-                        logger.StartUsing = j.DateInstalled;
-                        logger.EndUsing = j.DateRemoved;
+                        logger.StartUsing = job.DateInstalled;
+                        logger.EndUsing = job.DateRemoved;
 
                         // An empty serial, from a cleared selection, resets the fields without a
                         // warning.
@@ -448,7 +445,7 @@ namespace DL6
                     }
 
                     txtDownloadRoomLocation.Text = logger.RoomLocation;
-                    SelectCombo.SelectValue(lstArea, logger.AreaType.ID);
+                    SelectCombo.SelectValue(ddlArea, logger.AreaType.ID);
                     ddlDownloadDelay.Text = logger.Delay.ToString();
                     txtDownloadExistingWattage.Text = logger.ExistingWattage.ToString();
                     txtDownloadRetrofitWattage.Text = logger.RetrofitWattage.ToString();
@@ -489,11 +486,11 @@ namespace DL6
                 DateTime d;
                 // Reading the logger clock again confirms the device still answers before the data
                 // window opens.
-                if (!SerialDate(lstSerial.Text, out d))
-                    MessageBox.Show("Could not read the date on " + lstSerial.Text);
+                if (!SerialDate(ddlSerial.Text, out d))
+                    MessageBox.Show("Could not read the date on " + ddlSerial.Text);
                 else
                 {
-                    frmDownloadData dd = new frmDownloadData(jobid, lstSerial.Text, false, this);
+                    frmDownloadData dd = new frmDownloadData(jobid, ddlSerial.Text, false, this);
                     // The data window may close itself while it is being built; it is shown only
                     // if it still exists.
                     if (!dd.IsDisposed)
@@ -512,21 +509,21 @@ namespace DL6
             try
             {
                 int exWatt = 0, retWatt = 0;
-                string serial = lstSerial.Text;
+                string serial = ddlSerial.Text;
                 
                 if (ValidData(out exWatt, out retWatt))
                 {
                     DateTime d;
-                    if (!SerialDate(lstSerial.Text, out d))
-                        MessageBox.Show("Could not read the date on " + lstSerial.Text);
+                    if (!SerialDate(ddlSerial.Text, out d))
+                        MessageBox.Show("Could not read the date on " + ddlSerial.Text);
                     else
                     {
                         // if logger exists in table, update.  else, add
                         if (logger == null || logger.DataLoggerID == 0)
                             loggerDB.InsertLogger(jobid,
-                                lstSerial.Text,
+                                ddlSerial.Text,
                                 txtDownloadRoomLocation.Text,
-                                SelectCombo.SelectedValue(lstArea), 
+                                SelectCombo.SelectedValue(ddlArea), 
                                 int.Parse(ddlDownloadDelay.SelectedItem.ToString()), 
                                 exWatt, 
                                 retWatt, 
@@ -542,7 +539,7 @@ namespace DL6
                         else
                             loggerDB.SaveDataLoggerInfo(logger.DataLoggerID, 
                                 txtDownloadRoomLocation.Text, 
-                                SelectCombo.SelectedValue(lstArea), 
+                                SelectCombo.SelectedValue(ddlArea), 
                                 int.Parse(ddlDownloadDelay.SelectedItem.ToString()), 
                                 exWatt, 
                                 retWatt, 
@@ -558,13 +555,13 @@ namespace DL6
 
                         // Clearing the selection raises SelectedIndexChanged, which reloads the
                         // fields for an empty serial; the logger window keeps the saved one.
-                        lstSerial.SelectedIndex = -1;
+                        ddlSerial.SelectedIndex = -1;
                         success = true;
                     }
                 }
                 
-                if(this.log!=null)
-                    this.log.RefreshData(serial);
+                if(this.loggerWin!=null)
+                    this.loggerWin.RefreshData(serial);
             }
             catch (Exception ex)
             {
@@ -578,15 +575,15 @@ namespace DL6
         /// </summary>
         public void RefreshLoggers(string sn)
         {
-            if(this.log!=null)
-                log.RefreshData(sn);
+            if(this.loggerWin!=null)
+                loggerWin.RefreshData(sn);
         }
         #endregion
 
         #region Validation
         /// <summary>
         /// Unlike ValidateData, this reports the first problem to the user and hands back both
-        /// parsed wattages; r is 0 and w is set by TryParse on every early exit.
+        /// parsed wattages.
         /// </summary>
         private bool ValidData(out int w, out int r)
         {
@@ -607,7 +604,7 @@ namespace DL6
                 MessageBox.Show("Please give room location");
                 return false;
             }
-            else if (lstArea.Text == "")
+            else if (ddlArea.Text == "")
             {
                 MessageBox.Show("Please give area type");
                 return false;
@@ -633,7 +630,7 @@ namespace DL6
                 isValid = false;
             else if (txtDownloadRoomLocation.Text == "")
                 isValid = false;
-            else if (lstArea.Text == "")
+            else if (ddlArea.Text == "")
                 isValid = false;
 
             btnView.Enabled = isValid;
@@ -654,7 +651,7 @@ namespace DL6
             ValidateData();
         }
 
-        private void lstArea_SelectedIndexChanged(object sender, EventArgs e)
+        private void ddlArea_SelectedIndexChanged(object sender, EventArgs e)
         {
             ValidateData();
         }

@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data.SqlClient;
 using System.Drawing;
-using System.IO.Ports;
 using System.Windows.Forms;
 using System.Collections.ObjectModel;
 
 using DB.Client;
 using DL6.DBObj;
 using DL6_USB;
-using DL6.Err;
 using DL6.DataStruct;
 
 namespace DL6
@@ -26,7 +23,7 @@ namespace DL6
         Label lblSerials;
         Label lblSN;
         DataGridView datReadings;
-        DataGridViewTextBoxColumn Occupany;
+        DataGridViewTextBoxColumn Occupancy;
         DataGridViewTextBoxColumn Light;
         DataGridViewTextBoxColumn Date;
     	Label lblSave;
@@ -55,7 +52,7 @@ namespace DL6
             this.lblSerials = new Label();
             this.lblSN = new Label();
             this.datReadings = new DataGridView();
-            this.Occupany = new DataGridViewTextBoxColumn();
+            this.Occupancy = new DataGridViewTextBoxColumn();
             this.Light = new DataGridViewTextBoxColumn();
             this.Date = new DataGridViewTextBoxColumn();
             this.lblSave = new Label();
@@ -112,7 +109,7 @@ namespace DL6
             this.datReadings.AllowUserToDeleteRows = false;
             this.datReadings.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.datReadings.Columns.AddRange(new DataGridViewColumn[] {
-                this.Occupany,
+                this.Occupancy,
                 this.Light,
                 this.Date});
             this.datReadings.Location = new Point(79, 215);
@@ -121,11 +118,11 @@ namespace DL6
             this.datReadings.Size = new Size(573, 337);
             this.datReadings.TabIndex = 75;
             // 
-            // Occupany
+            // Occupancy
             // 
-            this.Occupany.HeaderText = "Occupancy";
-            this.Occupany.Name = "Occupany";
-            this.Occupany.ReadOnly = true;
+            this.Occupancy.HeaderText = "Occupancy";
+            this.Occupancy.Name = "Occupancy";
+            this.Occupancy.ReadOnly = true;
             // 
             // Light
             // 
@@ -227,7 +224,6 @@ namespace DL6
 
         int jobid = 0;
         string sn = "";
-        bool saveFlag = false;
 
         public DL6_USB.DataLoggerUtils loggerUtils = new DL6_USB.DataLoggerUtils();
         private Collection<LoggerData> processed = new Collection<LoggerData>();
@@ -238,18 +234,17 @@ namespace DL6
         JobConnection jobDB;
 
         /// <summary>
-        /// s is the logger serial and also becomes the window title. f is the download window,
+        /// serial is the logger serial and also becomes the window title. f is the download window,
         /// which decides whether saving may go ahead and is refreshed afterwards.
         /// </summary>
-        public frmDownloadData(int jId, string s, bool save, frmDownload f)
+        public frmDownloadData(int jId, string serial, bool save, frmDownload f)
         {
             InitializeComponent();
-            this.Text = s;
+            this.Text = serial;
             down = f;
             loggerDB = new LoggerConnection();
             jobDB = new JobConnection();
 
-            saveFlag = save;
             jobid = jId; 
 
             Job job = jobDB.GetJobInfo(jobid);
@@ -260,7 +255,7 @@ namespace DL6
             lblJob.Font = new Font("Microsoft Sans Serif", size);
             lblJob.Text = headline;        
     
-            sn = s;
+            sn = serial;
             lblSN.Text = sn;
 
             loggers = loggerUtils.FindDevices();
@@ -325,11 +320,11 @@ namespace DL6
 
             foreach (string line in data)
             {
-                LoggerData logger = new LoggerData(line);
-                if ((logger.Error == 0))
+                LoggerData reading = new LoggerData(line);
+                if (reading.Error == 0)
                 {                    
-                        AddReadings(logger);
-                        processed.Add(logger);
+                        AddReadings(reading);
+                        processed.Add(reading);
                         Application.DoEvents();
                 }
                 else
@@ -340,15 +335,15 @@ namespace DL6
             return err;
         }
 
-        private void AddReadings(LoggerData logger)
+        private void AddReadings(LoggerData reading)
         {
             DataGridViewRow gridViewRow = new DataGridViewRow();
             try
             {
                 gridViewRow.CreateCells(datReadings);
-                gridViewRow.Cells[0].Value = logger.Occupancy;
-                gridViewRow.Cells[1].Value = logger.Light;
-                gridViewRow.Cells[2].Value = logger.DateAndTime;
+                gridViewRow.Cells[0].Value = reading.Occupancy;
+                gridViewRow.Cells[1].Value = reading.Light;
+                gridViewRow.Cells[2].Value = reading.DateAndTime;
 
                 datReadings.Rows.Add(gridViewRow);
             }
@@ -428,11 +423,9 @@ namespace DL6
             end = end.AddMinutes(sign * loggerInfo.ShiftMinutes);
 
             // StartUsing and EndUsing must both hold values here, because .Value throws otherwise.
-            DateTime setDateStart = loggerInfo.StartUsing.Value;
-            DateTime sdt = setDateStart.Date;
+            DateTime sdt = loggerInfo.StartUsing.Value.Date;
 
-            DateTime setDateEnd = loggerInfo.EndUsing.Value;
-            DateTime edt = setDateEnd.Date;           
+            DateTime edt = loggerInfo.EndUsing.Value.Date;
 
             // Only the date parts are compared; the times of day are ignored.
             if (start.Date != sdt ||

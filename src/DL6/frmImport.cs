@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using DL6.DB;
 using DL6.Err;
-using DL6.Upload;    
 
 namespace DL6
 {
@@ -23,11 +22,11 @@ namespace DL6
     	Button btnImport;
         Label lblLoad;
         Label lblTitle;
-    	ProgressBar barUpload;
+    	ProgressBar barJobs;
         ProgressBar barLoggers;
         Label lblJobs;
         Label lblLogger;
-        ListBox lsttime;
+        ListBox lstMsg;
         Button btnStop;
         
         frmMain main;
@@ -54,11 +53,11 @@ namespace DL6
             this.btnImport = new Button();
             this.lblLoad = new Label();
             this.lblTitle = new Label();
-            this.barUpload = new ProgressBar();
+            this.barJobs = new ProgressBar();
             this.barLoggers = new ProgressBar();
             this.lblJobs = new Label();
             this.lblLogger = new Label();
-            this.lsttime = new ListBox();
+            this.lstMsg = new ListBox();
             this.btnStop = new Button();
             this.SuspendLayout();
             // 
@@ -133,13 +132,13 @@ namespace DL6
             this.lblTitle.TabIndex = 25;
             this.lblTitle.Text = "Import Database";
             // 
-            // barUpload
+            // barJobs
             // 
-            this.barUpload.Enabled = false;
-            this.barUpload.Location = new Point(34, 107);
-            this.barUpload.Name = "barUpload";
-            this.barUpload.Size = new Size(553, 23);
-            this.barUpload.TabIndex = 82;
+            this.barJobs.Enabled = false;
+            this.barJobs.Location = new Point(34, 107);
+            this.barJobs.Name = "barJobs";
+            this.barJobs.Size = new Size(553, 23);
+            this.barJobs.TabIndex = 82;
             // 
             // barLoggers
             // 
@@ -167,13 +166,13 @@ namespace DL6
             this.lblLogger.TabIndex = 85;
             this.lblLogger.Text = "Loggers";
             // 
-            // lsttime
+            // lstMsg
             // 
-            this.lsttime.FormattingEnabled = true;
-            this.lsttime.Location = new Point(36, 238);
-            this.lsttime.Name = "lsttime";
-            this.lsttime.Size = new Size(551, 303);
-            this.lsttime.TabIndex = 86;
+            this.lstMsg.FormattingEnabled = true;
+            this.lstMsg.Location = new Point(36, 238);
+            this.lstMsg.Name = "lstMsg";
+            this.lstMsg.Size = new Size(551, 303);
+            this.lstMsg.TabIndex = 86;
             // 
             // btnStop
             // 
@@ -196,11 +195,11 @@ namespace DL6
             this.CancelButton = this.btnClose;
             this.ClientSize = new Size(620, 569);
             this.Controls.Add(this.btnStop);
-            this.Controls.Add(this.lsttime);
+            this.Controls.Add(this.lstMsg);
             this.Controls.Add(this.lblLogger);
             this.Controls.Add(this.lblJobs);
             this.Controls.Add(this.barLoggers);
-            this.Controls.Add(this.barUpload);
+            this.Controls.Add(this.barJobs);
             this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.lblLoad);
             this.Controls.Add(this.btnImport);
@@ -243,8 +242,8 @@ namespace DL6
                 ttDialog.SetToolTip(this.btnStop, "Cancel the import in progress");
                 ttDialog.SetToolTip(this.btnImport, "Import the selected file");
                 ttDialog.SetToolTip(this.barLoggers, "Progress in importing loggers for this project.");
-                ttDialog.SetToolTip(this.barUpload, "Progress in importing projects."); 
-                ttDialog.SetToolTip(this.lsttime, "Messages about the progress."); 
+                ttDialog.SetToolTip(this.barJobs, "Progress in importing projects."); 
+                ttDialog.SetToolTip(this.lstMsg, "Messages about the progress."); 
 
             }
             catch (Exception ex)
@@ -254,7 +253,7 @@ namespace DL6
         }
 
         /// <summary>
-		/// Event triggered on form load.  Centers window on the the user's screen.
+		/// Event triggered on form load.  Centers window on the user's screen.
 		/// </summary>
 		public void frmImport_Load(Object o, EventArgs e)
 		{
@@ -298,7 +297,7 @@ namespace DL6
 
             // The dialog result is not checked. After Cancel, FileName is empty and
             // btnImport_Click then reports "Must give file."
-            DialogResult r = diagOpen.ShowDialog();
+            diagOpen.ShowDialog();
 
             txtSource.Text = diagOpen.FileName;
             btnImport.Enabled = true;
@@ -325,7 +324,7 @@ namespace DL6
                     // This lets "Loading" paint before the import starts on the UI thread.
                     Application.DoEvents(); 
                     imp = new DL6.DB.Import(file);
-                    status = imp.ImportDB(barUpload, barLoggers, lsttime);
+                    status = imp.ImportDB(barJobs, barLoggers, lstMsg);
                     // A false result is told apart from cancellation by imp.stop, which
                     // btnStop_Click sets.
                     if (status)

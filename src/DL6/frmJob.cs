@@ -43,8 +43,8 @@ namespace DL6
             }
         }
         ///<summary>Constructor for Job New</summary>
-        ///<params>Optional parameter of Company ID to pre-select the company. 
-        ///        Used when adding jobs from an existing list of companies.</params>
+        ///<param name="cmpy">Optional parameter of Company ID to pre-select the company. 
+        ///        Used when adding jobs from an existing list of companies.</param>
         public frmJob(frmMain m, int cmpy)
         {
             try {
@@ -58,8 +58,7 @@ namespace DL6
                 ddlCompanyName.Items.Clear();
                 btnRenameCompany.Visible = false;
                 btnRenameJob.Visible = false;
-                Dictionary<int, string> companyList = new Dictionary<int,string>();
-                companyList = jobDB.GetCompanyList();
+                Dictionary<int, string> companyList = jobDB.GetCompanyList();
                 foreach (KeyValuePair<int, string> pair in companyList)
                 {
                     ddlCompanyName.Items.Add(new DataStruct.ListItem(pair.Key, pair.Value));
@@ -91,8 +90,7 @@ namespace DL6
         //centers window on load
         public void frmJob_Load(object o, EventArgs e)
         {
-            // The form is centred on the primary screen's working area. For example, a width of
-            // 1920 and a form width of 560 give a left edge of 680.
+            // The form is centred on the primary screen's working area.
             int newLeft = (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2;
             int newTop = (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2;
             this.Left = newLeft;
@@ -148,12 +146,12 @@ namespace DL6
             try
             {
                 ddlBuildingType.Items.Clear();
-                List<DBObj.BuildingType> BT1 = objDB.GetBuildingTypes();
-                if (BT1 != null)
+                List<DBObj.BuildingType> types = objDB.GetBuildingTypes();
+                if (types != null)
                 {
-                    foreach (DBObj.BuildingType BT in BT1)
+                    foreach (DBObj.BuildingType type in types)
                     {
-                        ddlBuildingType.Items.Add(new DataStruct.ListItem(BT.ID, BT.Name));
+                        ddlBuildingType.Items.Add(new DataStruct.ListItem(type.ID, type.Name));
                     }
                      // The first entry is preselected so a building type is always selected
                      // whenever the list is non-empty.
@@ -172,10 +170,10 @@ namespace DL6
             try
             {
                 ddlBuildingSize.Items.Clear();
-                Collection<DBObj.BuildingSize> BS1 = objDB.GetBuildingSizes();
-                if (BS1 != null) {
-                    foreach (DBObj.BuildingSize BS in BS1) {
-                        ddlBuildingSize.Items.Add(new DataStruct.ListItem(BS.ID, BS.Name));
+                Collection<DBObj.BuildingSize> sizes = objDB.GetBuildingSizes();
+                if (sizes != null) {
+                    foreach (DBObj.BuildingSize size in sizes) {
+                        ddlBuildingSize.Items.Add(new DataStruct.ListItem(size.ID, size.Name));
                     }
                     if (ddlBuildingSize.Items.Count > 0)
                         ddlBuildingSize.SelectedIndex = 0;
@@ -269,7 +267,7 @@ namespace DL6
                     if (companyIndex == -1)
                     { //a key was typed in to select a company
                         //we need to insert(or not) this new company
-                        companyId = jobDB.GetCompanyId(ddlCompanyName.Text.ToString());
+                        companyId = jobDB.GetCompanyId(ddlCompanyName.Text);
                         if(main != null)
                             main.RefreshJobList();
                     }

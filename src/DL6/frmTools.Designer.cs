@@ -1,4 +1,3 @@
-using DB.ServerAdmin;
 namespace DL6
 {
     partial class frmTools

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using System.Web;
 using DB.ServerAdmin;
-using DL6.Upload;
 
 namespace DL6
 {
@@ -20,8 +18,7 @@ namespace DL6
         }
 
         /// <summary>
-        /// The form is centred on the primary screen's working area. Example: a form 741 wide in a
-        /// working area 1920 wide gets Left = (1920 - 741) / 2 = 589.
+        /// The form is centred on the primary screen's working area.
         /// </summary>
         private void frmTools_Load(object sender, EventArgs e)
         {
@@ -43,20 +40,20 @@ namespace DL6
         /// </summary>
         private void btnURates_Click(object sender, EventArgs e)
         {
-            frmURates lqu = new frmURates();
-            lqu.Show();
+            frmURates frm = new frmURates();
+            frm.Show();
         }
 
         private void btnBuilding_Click(object sender, EventArgs e)
         {
-            frmBuilding lqu = new frmBuilding();
-            lqu.Show();
+            frmBuilding frm = new frmBuilding();
+            frm.Show();
         }
 
         private void btnArea_Click(object sender, EventArgs e)
         {
-            frmArea lqu = new frmArea();
-            lqu.Show();
+            frmArea frm = new frmArea();
+            frm.Show();
         }
 
         private void btnTime_Click(object sender, EventArgs e)

@@ -20,8 +20,8 @@ namespace DL6
 		private const string AmericanTimeFormat = "{0:hh:mm:ss tt}";
 		private const string strSent = "This job has been uploaded to the server before.  You can overwrite this data or create a new report by sending the data again.";
 
-		private int j;
-		private frmGeneration src;
+		private int jobId;
+		private frmGeneration generationWin;
 
 		private Button btnClose;
 		private Label lblJob;
@@ -49,17 +49,17 @@ namespace DL6
 			try
 			{
 				InitializeComponent();
-				src = g;
+				generationWin = g;
 
 				jobDB = new JobConnection();
 				logDB = new LoggerConnection();
                 utilDB = new UtilityConnection();
                 groupDB = new GroupConnection();
-				j = jId;
+				jobId = jId;
 
 				// Get the job information.
-                job = jobDB.GetJobInfo(j);
-				String desc = jobDB.GetJobDesc(j);
+                job = jobDB.GetJobInfo(jobId);
+				String desc = jobDB.GetJobDesc(jobId);
 				float idealTextSize = Justify.size(desc, "Microsoft Sans Serif",
 					20.25f, lblJob);
 				lblJob.Font = new Font("Microsoft Sans Serif", idealTextSize);
@@ -105,12 +105,12 @@ namespace DL6
 			this.Top = y;
 
 			// The owner form stays disabled while this one is open; FormClosing re-enables it.
-			src.Enabled = false;
+			generationWin.Enabled = false;
 		}
 
 		private void frmUpload_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			src.Enabled = true;
+			generationWin.Enabled = true;
 		}
 
 		private void btnClose_Click(Object sender, EventArgs e)
@@ -159,14 +159,14 @@ namespace DL6
 				// Groups go before loggers: SendGroup saves each server group id locally, and each
 				// logger sent below carries its group's ServerId, so the loggers are read only
 				// after this call.
-				if (SendGroups(j, jobKey) == "ng")
+				if (SendGroups(jobId, jobKey) == "ng")
 				{
 					MessageBox.Show("Error sending groups");
 					return;
 				}
 				sw.Stop();
-				// send the loggers using the commands in the commands table.
-				List<DataLogger> loggers = logDB.GetLoggersForJob(j);
+				// send the loggers.
+				List<DataLogger> loggers = logDB.GetLoggersForJob(jobId);
 				int numLoggers = loggers.Count;
 				int count = 0;
 				String res = "";
@@ -260,9 +260,8 @@ namespace DL6
 				while (ctr < 5) 
 				{
 					res = SubmitURL.send(urlCreateReport);
-					int rsLen = res.Length;
 
-					if (rsLen < 2) 
+					if (res.Length < 2) 
 					{
 						validData = false;
 					}
@@ -289,7 +288,7 @@ namespace DL6
 				}
 
 				// Mark the job as sent
-				jobDB.SentToServer(j, jobKey);
+				jobDB.SentToServer(jobId, jobKey);
 				jobsw.Stop();
 				lstTime.Items.Add("TOTAL:  " + jobsw.Elapsed);
 
@@ -299,7 +298,7 @@ namespace DL6
 					lblProgress.Text = "Sent all data.  Your report will be generated within an hour.";
 
 				lblUpload.Text = frmUpload.strSent;
-				src.LoadJobs();
+				generationWin.LoadJobs();
 			} 
 			catch (Exception t)
 			{
@@ -315,9 +314,9 @@ namespace DL6
 		}
 
 		/// <summary>
-		/// Parses an OK message and returns the number following the OK
+		/// Returns the number at the start of s, up to the first space
 		/// </summary>
-		/// <param name="s">String the data sent from the server, including OK 1734</param>
+		/// <param name="s">String the identifier field of the server's OK reply, such as 1734</param>
 		/// <returns>int the identifier returned from the server</returns>
 		int ParseNumber(String s)
 		{
@@ -331,8 +330,7 @@ namespace DL6
 
 
 		/// <summary>
-		/// Sends the job to the server and calls other functions to to all
-		/// necessary part of generating a report.
+		/// Sends the job to the server.
 		/// </summary>
 		private String SendJobData()
 		{
@@ -409,7 +407,7 @@ namespace DL6
             Dictionary<int, String> groups = groupDB.GetSavedGroupNames(jId);
             foreach (KeyValuePair<int, String> group in groups)
             {
-				String r = SendGroup(jId, sjId, group.Key);
+				SendGroup(jId, sjId, group.Key);
 				// A failed group marks the whole result "ng", but the remaining groups are still
 				// sent.
 				if (validData == false)
@@ -442,9 +440,8 @@ namespace DL6
 			while (ctr < 5) 
 			{
 				result = SubmitURL.send(Upload.Upload.gtURLToASPPages + "DLServerParse.asp?command=13&data=" + strData);
-				int rsLen = result.Length;
 
-				if (rsLen < 2) 
+				if (result.Length < 2) 
 				{
 					validData = false;
 				}
@@ -598,10 +595,9 @@ namespace DL6
 						strStream += "~" + 50;
 				}
 
-				DateTime dateAndTime = rec.DateAndTime;
 				// Month, day, two-digit year, 24-hour hour and minute with no separators; seconds
 				// are dropped.
-				strStream += "~" + dateAndTime.ToString("MMddyyHHmm") + "~" +
+				strStream += "~" + rec.DateAndTime.ToString("MMddyyHHmm") + "~" +
                     rec.Light.ToString() + "~" + rec.Occupancy.ToString();
 				ddCount = ddCount + 1;
 
@@ -658,13 +654,13 @@ namespace DL6
 		{
 			String result = "";
 
-			UtilityScheme u = utilDB.GetUtilitySchemeForJob(this.j);
+			UtilityScheme u = utilDB.GetUtilitySchemeForJob(this.jobId);
 			// Nothing is sent when the job has no utility scheme, and an empty string is returned.
 			// rates[0] is read below, so a scheme with an id above zero needs at least one rate
 			// row.
 			if (u.SchemeID > 0) 
 			{
-                List<RateData> rates = utilDB.GetJobUtilityRateData(this.j);
+                List<RateData> rates = utilDB.GetJobUtilityRateData(this.jobId);
                 int rateCount = rates.Count;
 
 				// Determine if the same or weekend/weekday schedules

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel; // for collection base class
 using System.IO;
-using System.Windows.Forms;
 
 
 namespace DL6_USB

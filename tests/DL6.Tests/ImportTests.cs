@@ -156,12 +156,12 @@ namespace DL6.Tests
         private static List<string> Watch(frmImport imp, Action<string> on)
         {
             List<string> seen = new List<string>();
-            ListBox lst = UI.Get<ListBox>(imp, "lsttime");
+            ListBox lst = UI.Get<ListBox>(imp, "lstMsg");
             lst.SelectedIndexChanged += delegate
             {
                 if (lst.SelectedIndex < 0) return;
                 string s = (string)lst.SelectedItem;
-                seen.Add(s + " " + UI.Get<ProgressBar>(imp, "barUpload").Value + "/" + UI.Get<ProgressBar>(imp, "barLoggers").Value);
+                seen.Add(s + " " + UI.Get<ProgressBar>(imp, "barJobs").Value + "/" + UI.Get<ProgressBar>(imp, "barLoggers").Value);
                 on(s);
             };
             return seen;

@@ -103,14 +103,14 @@ namespace DL6.Tests
             loggers.Show();
             UI.Click(loggers, "btnDownload");
             frmDownload down = UI.Open<frmDownload>();
-            ComboBox serials = UI.Get<ComboBox>(down, "lstSerial");
+            ComboBox serials = UI.Get<ComboBox>(down, "ddlSerial");
             Assert.Equal(new object[] { "00060101", "00060102" }, serials.Items.Cast<object>());
             Assert.Equal(new[] { "Logger is not in this job.  Please add all needed data for it." }, UI.Answer(() => serials.SelectedIndex = 0));
             Assert.Equal("OK", UI.Get<Label>(down, "lblStatus").Text);
 
             Assert.Equal(new[] { "Please give room location" }, UI.Answer(() => down.SaveData()));
             UI.Get<TextBox>(down, "txtDownloadRoomLocation").Text = "Office 12";
-            UI.Get<ComboBox>(down, "lstArea").SelectedIndex = 0;
+            UI.Get<ComboBox>(down, "ddlArea").SelectedIndex = 0;
             Assert.Empty(UI.Answer(() => UI.Click(down, "btnView")));
             Form data = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "frmDownloadData");
             UI.Click(data, "btnSave");
@@ -132,9 +132,9 @@ namespace DL6.Tests
             int job = TestDb.Job("Acme", "Tower", Install, Removal);
             frmDownload down = new frmDownload(job);
             down.Show();
-            UI.Answer(() => UI.Get<ComboBox>(down, "lstSerial").SelectedIndex = 0);
+            UI.Answer(() => UI.Get<ComboBox>(down, "ddlSerial").SelectedIndex = 0);
             UI.Get<TextBox>(down, "txtDownloadRoomLocation").Text = "Office 12";
-            UI.Get<ComboBox>(down, "lstArea").SelectedIndex = 0;
+            UI.Get<ComboBox>(down, "ddlArea").SelectedIndex = 0;
             UI.Click(down, "btnView");
             Form data = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "frmDownloadData");
             using (Mono.Data.Sqlite.SqliteConnection c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(TestDb.Dir, "App_Data", "dlssdb.mdb")))

@@ -69,13 +69,13 @@ namespace DL6.DataStruct
         /// Returns sz unchanged if s already fits the label's width, and stops above zero when
         /// nothing fits.
         /// </summary>
-        public static float size(string s, string font, float sz, Label tb)
+        public static float size(string s, string font, float sz, Label lbl)
         {
             float size = sz;
             Size w;
             using (Font f = new Font(font, sz)) w = TextRenderer.MeasureText(s, f);
-            float txtBoxW = tb.Width;
-            while (w.Width > txtBoxW && size > 2)
+            float labelWidth = lbl.Width;
+            while (w.Width > labelWidth && size > 2)
             {
                 size -= 2;
                 using (Font f = new Font(font, size)) w = TextRenderer.MeasureText(s, f);

@@ -41,9 +41,9 @@ namespace DL6.DataStruct
         {
             try
             {
-                j = job;
+                jobId = job;
                 
-                sum = printingSummary;
+                printSummary = printingSummary;
                 // The handler has to be attached before Print, because each page is drawn only in
                 // doc_PrintPage.
                 PrintDocument doc = new PrintDocument();
@@ -57,13 +57,13 @@ namespace DL6.DataStruct
                 ErrorLog.LogErr(e);
             }
         }
-        int j;
+        int jobId;
         /// <summary>
         /// Page cursor. 0 is the job and rate page, and 1 and up are logger summary pages. It moves
         /// forward only, and only inside the print handler.
         /// </summary>
         int pg = 0;
-        bool sum = false;
+        bool printSummary = false;
 
         /// <summary>
         /// Rows of loggers per summary page. The first page can lower this by two so the last page
@@ -87,7 +87,6 @@ namespace DL6.DataStruct
                 System.Drawing.Font fontArial = new Font("Arial", 12);
                 System.Drawing.Font arialTitle = new Font("Arial", 18);
                 System.Drawing.Font arialSummaryFoot = new Font("Arial Narrow", 8, FontStyle.Bold);
-                System.Drawing.Font arialSmall = new Font("Arial", 4);
                 Brush brush = new SolidBrush(Color.Black);
                 Pen pen = new Pen(brush);
 
@@ -95,9 +94,9 @@ namespace DL6.DataStruct
                 // the centring math below.
                 e.PageSettings.Landscape = false;
                 JobConnection jobConnection = new JobConnection();
-                Job job = jobConnection.GetJobInfo(j);
+                Job job = jobConnection.GetJobInfo(jobId);
                 LoggerConnection lc = new LoggerConnection();
-                List<DataLogger> dataLoggers = lc.GetLoggersForJob(j);
+                List<DataLogger> dataLoggers = lc.GetLoggersForJob(jobId);
                 UtilityConnection utilityConnection = new UtilityConnection();
 
                 float labelsY;
@@ -113,7 +112,7 @@ namespace DL6.DataStruct
                 e.Graphics.DrawString(text, arialTitle, brush, new PointF(xPosition, yPosition));
 
                 // This has to be the file name the program is going to subsequently upload as.
-                text = "File: AD " + j.ToString() + "_" + string.Format("{0:yyMMdd}", DateTime.Today); ;
+                text = "File: AD " + jobId.ToString() + "_" + string.Format("{0:yyMMdd}", DateTime.Today);
                 xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(text, arialTitle).Width) / 2;
                 yPosition = INCHES * 0.75f;
                 e.Graphics.DrawString(text, arialTitle, brush, new PointF(xPosition, yPosition));
@@ -124,7 +123,7 @@ namespace DL6.DataStruct
                 {
                     // The first page.
                     case 0:
-                            if (sum)
+                            if (printSummary)
                             {
                                 // Example with 51 loggers: 51 % 50 = 1, so the page size drops to
                                 // 48, and 51 / 48 = 1, plus 1 for the remainder, gives 2 pages.
@@ -143,7 +142,7 @@ namespace DL6.DataStruct
                         text = "(C)" + string.Format("{0:yyyy}",DateTime.Today)+ "  Example Devices, Inc.  " + DateTime.Now.ToString()+ " (1 of " + (liLastPage + 1) + ")";
                         xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(text, arialSummaryFoot).Width) / 2;
                         e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(xPosition, yPosition));
-                        text = "Audit Data Report for  JobKey "+ j.ToString() + " made" + string.Format("{0:yyMMdd}", DateTime.Today) + "  ADC version: " + Upload.Upload.gtVersion ;
+                        text = "Audit Data Report for  JobKey "+ jobId.ToString() + " made" + string.Format("{0:yyMMdd}", DateTime.Today) + "  ADC version: " + Upload.Upload.gtVersion ;
                         xPosition = (e.PageSettings.PaperSize.Width - TextRenderer.MeasureText(text, arialSummaryFoot).Width) / 2;
                         yPosition = e.PageSettings.PaperSize.Height - 75;
                         e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(xPosition, yPosition));
@@ -152,7 +151,7 @@ namespace DL6.DataStruct
                         text = "Job Information";
                         // Section titles start at 130, while the detail lines below them start at
                         // INCHES, 100, so the titles sit indented.
-                        xPosition = 130; // 1" left margin.
+                        xPosition = 130;
                         yPosition = INCHES;
                         e.Graphics.DrawString(text, arialTitle, brush, new PointF(xPosition, yPosition));
                         yPosition += labelHeight * 1.5F;
@@ -196,7 +195,7 @@ namespace DL6.DataStruct
                         e.Graphics.DrawString(text, fontArial, brush, new PointF(xPosition, yPosition));
                         yPosition += itemHeight;
 
-                        UtilityScheme us = utilityConnection.GetUtilitySchemeForJob(j);
+                        UtilityScheme us = utilityConnection.GetUtilitySchemeForJob(jobId);
 
                         yPosition += itemHeight;
 
@@ -240,14 +239,13 @@ namespace DL6.DataStruct
                         e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition + 170, (int)yPosition));
 
                         // Now fill in the values.
-                        List<RateData> Rates = utilityConnection.GetJobUtilityRateData(j);
+                        List<RateData> rates = utilityConnection.GetJobUtilityRateData(jobId);
 
                         // Also the column index, so column n starts at left2 + n * 120. Example:
                         // the third rate is at left + 170 + 240.
                         int rateCount = 0; // how many rates?
-                        foreach(RateData rate in Rates)
+                        foreach(RateData rd in rates)
                         {
-                            RateData rd = rate;
 
                             yPosition = top;
                             // This is read before the increment below, so the first rate sits at
@@ -319,9 +317,8 @@ namespace DL6.DataStruct
 
                         // Read in the same order as the rate grid, so column n here is the same
                         // rate as column n above.
-                        foreach(RateData rate in Rates)
+                        foreach(RateData rd in rates)
                         {
-                            RateData rd = rate;
 
                             yPosition = top;
 
@@ -385,7 +382,7 @@ namespace DL6.DataStruct
 
                        
                         // Go to the next page
-                        if (sum)
+                        if (printSummary)
                         {
                             e.HasMorePages = true;
                             ++pg;
@@ -395,7 +392,7 @@ namespace DL6.DataStruct
 
                     default:
                         // Stops when every page is done or when no summary was asked for.
-                        if (pg > liLastPage || sum == false) e.HasMorePages = false;
+                        if (pg > liLastPage || printSummary == false) e.HasMorePages = false;
                         else
                         {
 #region buildingLabels
@@ -415,7 +412,7 @@ namespace DL6.DataStruct
                             // Mins 30, Group 60. The data rows below must add the same widths in
                             // the same order, or cells will not line up under the headers.
                             xPosition = 50.0f;
-                            int boxHight = (int)(2 * tbheight);
+                            int boxHeight = (int)(2 * tbheight);
 
                             // Input #, Row 1 & 2
                             text = "Input";
@@ -426,7 +423,7 @@ namespace DL6.DataStruct
        
 
                             // Col 3.
-                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHight)));
+                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHeight)));
                                 text = "Serial";
                                 e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(Justify.center(xPosition,60,text, arialSummaryFoot), yPosition));
                                 text = "Number";
@@ -434,7 +431,7 @@ namespace DL6.DataStruct
                                 xPosition += 60.0f;
 
                             // Col 4 
-                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHight)));
+                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHeight)));
     
                                 text = "Room Location";
                                 e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF( Justify.center(xPosition,200,text, arialSummaryFoot), labelsY));
@@ -442,20 +439,20 @@ namespace DL6.DataStruct
 
 
                             // Col 5.
-                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHight)));
+                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHeight)));
                                 text = "Area Type";
                                 e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(Justify.center(xPosition,100,text, arialSummaryFoot), labelsY));
                                 xPosition += 100.0f;
 
                             // Col 6
-                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHight)));
+                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHeight)));
                                 text = "Delay";
                                 e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(Justify.center(xPosition, 60, text, arialSummaryFoot), labelsY));
                                 xPosition += 60.0f;
 
 
                             // Col 7
-                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHight)));
+                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHeight)));
                                 // Wattage and Shift By span two columns each. A rule at half
                                 // height splits each title from its sub-columns, whose separators
                                 // start at that rule.
@@ -469,13 +466,13 @@ namespace DL6.DataStruct
                                 e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(Justify.center(xPosition,60,text, arialSummaryFoot), labelsY));
                                 xPosition += 60.0f;
 
-                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)(yPosition + tbheight)), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHight)));
+                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)(yPosition + tbheight)), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHeight)));
                                 text = "Retrofit";
                                 e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(Justify.center(xPosition,60,text, arialSummaryFoot), labelsY));
                                 xPosition += 60.0f;
 
                             // Col 8
-                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHight)));
+                            e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHeight)));
                                 text = "Shift By";
                                 e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(Justify.center(xPosition,120,text, arialSummaryFoot), yPosition));
                                 e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)(yPosition + tbheight)), new System.Drawing.Point((int)(xPosition + 120), (int)(yPosition + tbheight)));
@@ -486,26 +483,26 @@ namespace DL6.DataStruct
                                 xPosition += 30.0f;
 
                                 // Col 9
-                                e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)(yPosition + tbheight)), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHight)));
+                                e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)(yPosition + tbheight)), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHeight)));
                                     text = "Days";
                                     e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(Justify.center(xPosition,30,text, arialSummaryFoot), labelsY));
                                     xPosition += 30.0f;
 
                                 // Col 10
-                                e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)(yPosition + tbheight)), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHight)));
+                                e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)(yPosition + tbheight)), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHeight)));
                                      text = "Hours";
                                     e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(Justify.center(xPosition,30,text, arialSummaryFoot), labelsY));
                                     xPosition += 30.0f;
 
                                 // Col 11
-                                e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)(yPosition + tbheight)), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHight)));
+                                e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)(yPosition + tbheight)), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHeight)));
                                     text = "Mins";
                                     e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(Justify.center(xPosition,30,text, arialSummaryFoot), labelsY));
                                     xPosition += 30.0f;
 
 
                                 // Col 12
-                                e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHight)));
+                                e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + boxHeight)));
                                 text = "Group";
                                 e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(Justify.center(xPosition,60,text, arialSummaryFoot), yPosition));
                                 text = "No.";
@@ -515,11 +512,11 @@ namespace DL6.DataStruct
 
                                 // The group column starts at 770, so the width 770 - 50 + 60 = 780
                                 // closes the box at the right edge of Group.
-                                e.Graphics.DrawRectangle(pen, new Rectangle( new Point (50, (int)yPosition), new Size((int)( xPosition-50+60) , boxHight )));
+                                e.Graphics.DrawRectangle(pen, new Rectangle( new Point (50, (int)yPosition), new Size((int)( xPosition-50+60) , boxHeight )));
 
 #endregion
 
-                            //Row dat.
+                            // Data rows.
                                 yPosition = labelsY;
 
                                 // Page n shows logger indices (n - 1) * size up to n * size - 1.
@@ -548,7 +545,7 @@ namespace DL6.DataStruct
                                     
                                     // The Input order number is one-based, so index 0 prints as 1.
                                     text = (i + 1).ToString();
-                                    e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(xPosition, yPosition)); ;
+                                    e.Graphics.DrawString(text, arialSummaryFoot, brush, new PointF(xPosition, yPosition));
                                     text = log.SerialNumber;
                                     xPosition += 60.0f;
                                     e.Graphics.DrawLine(pen, new System.Drawing.Point((int)xPosition, (int)yPosition), new System.Drawing.Point((int)xPosition, (int)(yPosition + tbheight)));

@@ -11,7 +11,6 @@ namespace DL6.DataStruct
         public static Boolean Hex(string s)
         {
             string pattern = @"^[0-9A-Fa-f]+$";
-            Regex rx = new Regex(pattern);
             Match m = Regex.Match(s, pattern);
             if (m.Success) return true;
             return false;
@@ -22,7 +21,6 @@ namespace DL6.DataStruct
         public static Boolean IntNum(string s)
         {
             string pattern = @"^[0-9]+$";
-            Regex rx = new Regex(pattern);
             Match m = Regex.Match(s, pattern);
             if (m.Success) return true;
             return false;
@@ -33,7 +31,6 @@ namespace DL6.DataStruct
         public static Boolean DecNum(string s)
         {
             string pattern = @"^([0-9]+\.?[0-9]*|\.[0-9]+)$";
-            Regex rx = new Regex(pattern);
             Match m = Regex.Match(s, pattern);
             if (m.Success) return true;
             return false;

@@ -1,11 +1,7 @@
 using System;
-using DB.Client;
 using System.Windows.Forms;
 using System.IO;
-using DL6.DBObj;
 using System.Diagnostics;
-using DL6_USB;
-using System.Security.Cryptography;
 using DL6.Err;
 
 namespace DL6.Upload
@@ -20,7 +16,7 @@ namespace DL6.Upload
         private static string phone;
         private static string fax;
         private static string email;
-        private static string verse;
+        private static string version;
         private static int loginAttempt;
         private static string oldLoc;
 
@@ -87,7 +83,7 @@ namespace DL6.Upload
         #region Properties - Boundary Layer
 
         /// <summary>
-        /// This is the URL from the configuration.cfg 
+        /// This is the URL from the configuration
         /// </summary>
         public static string gtURLToASPPages
         {
@@ -197,11 +193,11 @@ namespace DL6.Upload
             {
                 if (!cfgLoad)
                     ReadUploadConfig();
-                return verse;
+                return version;
             }
             set
             {
-                verse = value;
+                version = value;
             }
         }
 
@@ -329,7 +325,7 @@ namespace DL6.Upload
         }
 
         /// <summary>
-        /// This is the SMTP Proxy Username to use from the configuration
+        /// This is the web proxy user name to use from the configuration
         /// </summary>
         public static string proxyUser
         {
@@ -346,7 +342,7 @@ namespace DL6.Upload
         }
 
         /// <summary>
-        /// This is the SMTP Proxy Password to use from the configuration
+        /// This is the web proxy password to use from the configuration
         /// </summary>
         public static string proxyPassword
         {
@@ -368,7 +364,7 @@ namespace DL6.Upload
         #region Configuration, etc
 
         /// <summary>
-        /// This method reads the upload configuration file for the upload/club info.
+        /// This method reads the upload configuration file.
         /// </summary>
         public static bool ReadUploadConfig()
         {
@@ -377,11 +373,11 @@ namespace DL6.Upload
                 if (!cfgLoad)
                 {
                     StreamReader srFileIn;
-                    string ERL;
+                    string startupPath;
 
-                    ERL = System.Windows.Forms.Application.StartupPath;
+                    startupPath = System.Windows.Forms.Application.StartupPath;
 
-                    srFileIn = new StreamReader(ERL + "\\MilaRix1.cfg");
+                    srFileIn = new StreamReader(startupPath + "\\MilaRix1.cfg");
 
                     for (int i = 0; i < 60; i++)
                         gtLineIn[i] = srFileIn.ReadLine();
@@ -420,8 +416,6 @@ namespace DL6.Upload
                     proxyUsr = gtLineIn[46];
                     proxyPwd = gtLineIn[47];
 
-
-                    srFileIn.Close();
 
                     //version
                     gtVersion = Application.ProductVersion;
