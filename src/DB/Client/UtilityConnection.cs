@@ -15,8 +15,8 @@ namespace DB.Client
         public delegate DialogResult PromptUserDelegate(String text, String caption, MessageBoxButtons buttons);
         private PromptUserDelegate promptUserHandlers;
         /// <summary>
-        /// Handlers are stored in promptUserHandlers through these explicit accessors rather than a field-like
-        /// event.
+        /// Handlers are stored in promptUserHandlers through these explicit accessors rather than
+        /// a field-like event.
         /// </summary>
         public event PromptUserDelegate PromptUser
         {
